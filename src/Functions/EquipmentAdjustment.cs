@@ -1,0 +1,162 @@
+using RenegadeVikings.Functions.ValConfig;
+using UnityEngine;
+
+namespace RenegadeVikings.Functions;
+
+/// <summary>
+/// Added to a humanoid to set item quality on its random weapons and armor sets, picking the config
+/// level by faction.
+/// </summary>
+public class EquipmentAdjustment : MonoBehaviour
+{
+    private Humanoid m_humanoid;
+
+    private void Awake()
+    {
+        m_humanoid = GetComponent<Humanoid>();
+        // Factions not listed below, such as animals, keep their items unchanged.
+        switch (m_humanoid.m_faction)
+        {
+            default:
+                return;
+            case Character.Faction.Boss:
+                this.BossAdjustments();
+                return;
+            case Character.Faction.Dverger:
+                this.NeutralAdjustments();
+                return;
+            case Character.Faction.Players:
+                this.NeutralAdjustments();
+                return;
+            case Character.Faction.ForestMonsters:
+            case Character.Faction.Undead:
+            case Character.Faction.Demon:
+            case Character.Faction.MountainMonsters:
+            case Character.Faction.SeaMonsters:
+            case Character.Faction.PlainsMonsters:
+            case Character.Faction.MistlandsMonsters:
+            this.RenegadeAdjustments();
+            return;
+        }
+    }
+
+    /// <summary>
+    /// Unlike the other paths, this one checks m_randomWeapon for null before iterating;
+    /// m_randomSets is iterated unchecked here and in the other methods.
+    /// </summary>
+    private void BossAdjustments()
+    {
+        if (this.m_humanoid.m_randomWeapon != null)
+        {
+            foreach (GameObject gameObject in this.m_humanoid.m_randomWeapon)
+            {
+                var component = gameObject.GetComponent<ItemDrop>();
+                // The loop runs at most once because of the break; it acts as an "if" that skips
+                // entries without an ItemDrop.
+                while(component)
+                {
+                    // Subscribing keeps quality in step with live config changes. Each Awake adds
+                    // another handler to the static setting event, and the closure holds the item
+                    // component.
+                    ConfigData._overlordDmgLevel.SettingChanged += delegate(object a, System.EventArgs b)
+                    { 
+                        component.SetQuality(ConfigData._overlordDmgLevel.Value);
+                    };
+				    // Applied once now so the current value takes effect without waiting for a
+				    // setting change.
+				    component.SetQuality(ConfigData._overlordDmgLevel.Value);
+                    break;
+                }
+            }
+        }
+        // Armor sets use the armor level, while weapons use the damage level.
+        foreach (Humanoid.ItemSet itemSet in this.m_humanoid.m_randomSets)
+        {
+            foreach (GameObject gameObject2 in itemSet.m_items)
+            {
+                var component2 = gameObject2.GetComponent<ItemDrop>();
+                while (component2)
+                {
+                    ConfigData._overlordArmorLevel.SettingChanged += delegate(object a, System.EventArgs b)
+                    { 
+                        component2.SetQuality(ConfigData._overlordArmorLevel.Value);
+                    };
+                    component2.SetQuality(ConfigData._overlordArmorLevel.Value);
+                    break;
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// Dverger and Players share the neutral levels.
+    /// </summary>
+    private void NeutralAdjustments()
+    {
+        foreach (GameObject gameObject in this.m_humanoid.m_randomWeapon)
+        {
+            var component = gameObject.GetComponent<ItemDrop>();
+            while(component)
+            {
+                ConfigData._neutralDmgLevel.SettingChanged += delegate(object a, System.EventArgs b)
+                { 
+                    component.SetQuality(ConfigData._neutralDmgLevel.Value);
+                };
+				component.SetQuality(ConfigData._neutralDmgLevel.Value);
+                break;
+            }
+        }
+        foreach (Humanoid.ItemSet itemSet in this.m_humanoid.m_randomSets)
+        {
+            foreach (GameObject gameObject2 in itemSet.m_items)
+            {
+                var component2 = gameObject2.GetComponent<ItemDrop>();
+                while (component2)
+                {
+                    ConfigData._neutralArmorLevel.SettingChanged += delegate(object a, System.EventArgs b)
+                    { 
+                        component2.SetQuality(ConfigData._neutralArmorLevel.Value);
+                    };
+                    component2.SetQuality(ConfigData._neutralArmorLevel.Value);
+                    break;
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// Every monster faction listed in Awake shares the renegade levels.
+    /// </summary>
+    private void RenegadeAdjustments()
+    {
+        foreach (GameObject gameObject in this.m_humanoid.m_randomWeapon)
+        {
+            var component = gameObject.GetComponent<ItemDrop>();
+            while(component)
+            {
+                ConfigData._renegadeDmgLevel.SettingChanged += delegate(object a, System.EventArgs b)
+                { 
+                    component.SetQuality(ConfigData._renegadeDmgLevel.Value);
+                };
+				component.SetQuality(ConfigData._renegadeDmgLevel.Value);
+                break;
+            }
+        }
+        foreach (Humanoid.ItemSet itemSet in this.m_humanoid.m_randomSets)
+        {
+            foreach (GameObject gameObject2 in itemSet.m_items)
+            {
+                var component2 = gameObject2.GetComponent<ItemDrop>();
+                while (component2)
+                {
+                    ConfigData._renegadeArmorLevel.SettingChanged += delegate(object a, System.EventArgs b)
+                    { 
+                        component2.SetQuality(ConfigData._renegadeArmorLevel.Value);
+                    };
+                    component2.SetQuality(ConfigData._renegadeArmorLevel.Value);
+                    break;
+                }
+            }
+        }
+    }
+}

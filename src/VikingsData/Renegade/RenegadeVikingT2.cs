@@ -1,0 +1,202 @@
+using System.Collections.Generic;
+using RenegadeVikings.Functions;
+using RenegadeVikings.Utilities;
+using UnityEngine;
+
+namespace RenegadeVikings.VikingsData.Renegade;
+
+/// <summary>
+/// Builds the tier-two raider prefab from a clone of the player model; the same as tier one except
+/// for name, group, armour and two AI flags.
+/// </summary>
+public static class RenegadeVikingT2
+{
+    public static void Init(ZNetScene zNetScene)
+    {
+        // The clone name is the prefab's lookup key, so it must stay unique across the three tiers
+        // and stable, since persistent raiders are saved under it.
+        var prefab = Helper.Clone(zNetScene.GetPrefab("Player"), "PELRETIA_RenegadeVikingT2");
+        prefab.transform.SetParent(Plugin._PrefabContainer.transform, false);
+
+        // The player-only components are stripped before a Humanoid is added, so the clone never
+        // carries both a Player and a separate Humanoid.
+        Helper.RemoveComponent(prefab, typeof(PlayerController));
+        Helper.RemoveComponent(prefab, typeof(Player));
+        Helper.RemoveComponent(prefab, typeof(Talker));
+        Helper.RemoveComponent(prefab, typeof(Skills));
+
+        var humanoid = prefab.AddComponent<Humanoid>();
+        SetHumanoid(humanoid, zNetScene);
+
+        var monsterAI = prefab.AddComponent<MonsterAI>();
+        SetMonsterAI(monsterAI, zNetScene);
+
+        ZNetView component = prefab.GetComponent<ZNetView>();
+        // Persistent means spawned raiders are saved with the world rather than vanishing when
+        // their area unloads.
+        component.m_persistent = true;
+        component.m_distant = false;
+        component.m_type = ZDO.ObjectType.Default;
+        component.m_syncInitialScale = false;
+        var component2 = prefab.GetComponent<ZSyncTransform>();
+        component2.m_syncPosition = true; component2.m_syncRotation = true;
+        component2.m_syncScale = false; component2.m_syncBodyVelocity = false;
+        component2.m_characterParentSync = false;
+        prefab.GetComponent<ZSyncAnimation>().m_smoothCharacterSpeeds = true;
+
+        prefab.AddComponent<RenegadeSetup>();
+        // The drop values are read once, here; a drop setting changed later only applies after
+        // Init runs again.
+        SetupDropList(prefab.AddComponent<CharacterDrop>(), zNetScene);
+        prefab.AddComponent<RandomAnimation>().m_values = new List<RandomAnimation.RandomValue>
+        {
+            new()
+            {
+                m_name = "idle",
+                m_values = 5,
+                m_interval = 3f,
+                m_floatValue = false,
+                m_floatTransition = 1f
+            }
+        };
+        prefab.AddComponent<EquipmentAdjustment>();
+        // Registered last, once every component is set up.
+        Helper.AddClonedObject(zNetScene, prefab, onlyAddClone: true);
+    }
+
+    private static void SetHumanoid(Humanoid humanoid, ZNetScene zNetScene)
+    {
+        humanoid.m_name = "$pelretia_renegadeblackforest";
+        // This group name keeps tier two grouped apart from tiers one and three.
+        humanoid.m_group = "T2Vikings";
+        humanoid.m_faction = Character.Faction.Demon;
+        humanoid.m_crouchSpeed = 2f;
+        humanoid.m_walkSpeed = 1.6f;
+        humanoid.m_speed = 4f;
+        humanoid.m_turnSpeed = 300f;
+        humanoid.m_runSpeed = 7f;
+        humanoid.m_runTurnSpeed = 300f;
+        humanoid.m_acceleration = .8f;
+        humanoid.m_jumpForce = 8f;
+        humanoid.m_jumpForceForward = 2f;
+        humanoid.m_jumpForceTiredFactor = .6f;
+        humanoid.m_canSwim = true;
+        humanoid.m_swimDepth = 1.5f;
+        humanoid.m_swimSpeed = 2f;
+        humanoid.m_swimTurnSpeed = 100f;
+        humanoid.m_swimAcceleration = .05f;
+        humanoid.m_groundTilt = Character.GroundTiltType.None;
+        humanoid.m_groundTiltSpeed = 50f;
+        humanoid.m_eye = Utils.FindChild(humanoid.gameObject.transform, "EyePos");
+        humanoid.m_hitEffects.m_effectPrefabs = new[]
+        {
+            new EffectList.EffectData { m_prefab = zNetScene.GetPrefab("vfx_player_hit"), m_enabled = true, m_variant = -1 },
+            new EffectList.EffectData { m_prefab = zNetScene.GetPrefab("sfx_hit"), m_enabled = true, m_variant = -1 }
+        };
+        humanoid.m_critHitEffects.m_effectPrefabs = new[] { new EffectList.EffectData { m_prefab = zNetScene.GetPrefab("fx_crit"), m_enabled = true, m_variant = -1 } };
+        humanoid.m_backstabHitEffects.m_effectPrefabs = new[] { new EffectList.EffectData { m_prefab = zNetScene.GetPrefab("fx_backstab"), m_enabled = true, m_variant = -1 } };
+        humanoid.m_deathEffects.m_effectPrefabs = new[]
+        {
+            new EffectList.EffectData { m_prefab = zNetScene.GetPrefab("vfx_ghost_death"), m_enabled = true, m_variant = -1 },
+            new EffectList.EffectData { m_prefab = zNetScene.GetPrefab("sfx_ghost_death"), m_enabled = true, m_variant = -1 }
+        };
+        humanoid.m_tolerateWater = true;
+        // Only the prefab's health follows the setting; raiders already spawned keep their health.
+        // Each call to Init adds one more handler.
+        ConfigData._renegadeTier2Health.SettingChanged += (a, b) => humanoid.m_health = ConfigData._renegadeTier2Health.Value;
+        // The starting value; the handler above only fires on later changes.
+        humanoid.m_health = ConfigData._renegadeTier2Health.Value;
+        humanoid.m_damageModifiers = new HitData.DamageModifiers
+        {
+            m_blunt = HitData.DamageModifier.Normal,
+            m_slash = HitData.DamageModifier.Normal,
+            m_pierce = HitData.DamageModifier.Normal,
+            m_chop = HitData.DamageModifier.Immune,
+            m_pickaxe = HitData.DamageModifier.Immune,
+            m_fire = HitData.DamageModifier.Normal,
+            m_frost = HitData.DamageModifier.Normal,
+            m_lightning = HitData.DamageModifier.Normal,
+            m_spirit = HitData.DamageModifier.Immune
+        };
+        humanoid.m_staggerWhenBlocked = true;
+        humanoid.m_staggerDamageFactor = .4f;
+        // Two item sets, bronze or troll leather; each raider gets one of the two whole sets, so
+        // pieces from different sets are not mixed.
+        humanoid.m_randomSets = new[]
+        {
+            new Humanoid.ItemSet
+            {
+                m_items = new[]
+                {
+                    ObjectDB.instance.GetItemPrefab("HelmetBronze"),
+                    ObjectDB.instance.GetItemPrefab("ArmorBronzeChest"),
+                    ObjectDB.instance.GetItemPrefab("ArmorBronzeLegs"),
+                    ObjectDB.instance.GetItemPrefab("CapeDeerHide")
+                }
+            },
+            new Humanoid.ItemSet
+            {
+                m_items = new[]
+                {
+                    ObjectDB.instance.GetItemPrefab("HelmetTrollLeather"),
+                    ObjectDB.instance.GetItemPrefab("ArmorTrollLeatherChest"),
+                    ObjectDB.instance.GetItemPrefab("ArmorTrollLeatherLegs"),
+                    ObjectDB.instance.GetItemPrefab("CapeTrollHide")
+                }
+            }
+        };
+    }
+
+    /// <summary>
+    /// Same AI as tier one except that it cannot be aggravated, and the flying-charge circling flag
+    /// is left at its default.
+    /// </summary>
+    private static void SetMonsterAI(MonsterAI monsterAI, ZNetScene zNetScene)
+    {
+        monsterAI.m_viewRange = 40f;
+        monsterAI.m_viewAngle = 90f;
+        monsterAI.m_hearRange = 9999f;
+        monsterAI.m_mistVision = false;
+        monsterAI.m_alertedEffects.m_effectPrefabs = new[] { new EffectList.EffectData { m_prefab = zNetScene.GetPrefab("sfx_dverger_vo_alerted"), m_enabled = true, m_variant = -1 } };
+        monsterAI.m_idleSound.m_effectPrefabs = new[] { new EffectList.EffectData { m_prefab = zNetScene.GetPrefab("sfx_dverger_vo_idle"), m_enabled = true, m_variant = 0 } };
+        monsterAI.m_idleSoundInterval = 10f;
+        monsterAI.m_idleSoundChance = .5f;
+        monsterAI.m_pathAgentType = Pathfinding.AgentType.Humanoid;
+        monsterAI.m_moveMinAngle = 90f;
+        monsterAI.m_smoothMovement = true;
+        monsterAI.m_serpentMovement = false;
+        monsterAI.m_jumpInterval = 0f;
+        monsterAI.m_randomCircleInterval = 2f;
+        monsterAI.m_randomMoveInterval = 10f;
+        monsterAI.m_randomMoveRange = 10f;
+        monsterAI.m_avoidFire = false;
+        monsterAI.m_afraidOfFire = false;
+        monsterAI.m_avoidWater = true;
+        // Turned off here, unlike tier one.
+        monsterAI.m_aggravatable = false;
+        monsterAI.m_alertRange = 20f;
+        monsterAI.m_fleeIfHurtWhenTargetCantBeReached = true;
+        monsterAI.m_fleeIfNotAlerted = false;
+        monsterAI.m_fleeIfLowHealth = 0f;
+        monsterAI.m_circulateWhileCharging = false;
+        monsterAI.m_enableHuntPlayer = false;
+        monsterAI.m_attackPlayerObjects = true;
+        monsterAI.m_privateAreaTriggerTreshold = 5;
+        monsterAI.m_interceptTimeMax = 2f;
+        monsterAI.m_interceptTimeMin = 0f;
+        monsterAI.m_maxChaseDistance = 0f;
+        monsterAI.m_minAttackInterval = 0f;
+        monsterAI.m_circleTargetInterval = 5f;
+        monsterAI.m_circleTargetDuration = 2f;
+        monsterAI.m_circleTargetDistance = 5f;
+    }
+
+    /// <summary>
+    /// The drops come from tier two's own four config entries.
+    /// </summary>
+    private static void SetupDropList(CharacterDrop characterDrop, ZNetScene zNetScene)
+    {
+        Helper.SetDropList(characterDrop, zNetScene,
+            ConfigData._renegadeT2CDrop1.Value, ConfigData._renegadeT2CDrop2.Value, ConfigData._renegadeT2CDrop3.Value, ConfigData._renegadeT2CDrop4.Value);
+    }
+}
