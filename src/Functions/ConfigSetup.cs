@@ -34,6 +34,7 @@ public static class ConfigSetup
 		OverlordT5();
 		OverlordT6();
 		OverlordT6Summoner();
+		LevelsAndHealth();
 		// The War Horn recipe settings use their own section literal rather than one of the
 		// section constants below.
 		WarHorn();
@@ -759,6 +760,38 @@ public static class ConfigSetup
 	}
 
 	/// <summary>
+	/// Binds the health of each viking group and the quality levels of the weapons and armour that
+	/// neutrals, renegades and overlords carry. Health defaults rise by 50 a renegade tier; an
+	/// overlord has five times the health of the renegade tier it leads.
+	/// </summary>
+	private static void LevelsAndHealth()
+	{
+		ConfigData._neutralHealth = Plugin._instance.config(_levelsSect, "Neutral Health", 100f, new ConfigDescription(_healthDesc));
+		ConfigData._neutralDmgLevel = Plugin._instance.config(_levelsSect, "Neutral Damage Level", 1, new ConfigDescription(_dmgLevelDesc, new AcceptableValueRange<int>(1, 4)));
+		ConfigData._neutralArmorLevel = Plugin._instance.config(_levelsSect, "Neutral Armor Level", 1, new ConfigDescription(_armorLevelDesc, new AcceptableValueRange<int>(1, 4)));
+		ConfigData._renegadeTier1Health = Plugin._instance.config(_levelsSect, "Renegade T1 Health", 100f, new ConfigDescription(_healthDesc));
+		ConfigData._renegadeTier2Health = Plugin._instance.config(_levelsSect, "Renegade T2 Health", 150f, new ConfigDescription(_healthDesc));
+		ConfigData._renegadeTier3Health = Plugin._instance.config(_levelsSect, "Renegade T3 Health", 200f, new ConfigDescription(_healthDesc));
+		ConfigData._renegadeTier4Health = Plugin._instance.config(_levelsSect, "Renegade T4 Health", 250f, new ConfigDescription(_healthDesc));
+		ConfigData._renegadeTier5Health = Plugin._instance.config(_levelsSect, "Renegade T5 Health", 300f, new ConfigDescription(_healthDesc));
+		ConfigData._renegadeTier6MagicHealth = Plugin._instance.config(_levelsSect, "Renegade T6 Magic Health", 350f, new ConfigDescription(_healthDesc));
+		ConfigData._renegadeTier6MeleeHealth = Plugin._instance.config(_levelsSect, "Renegade T6 Melee Health", 350f, new ConfigDescription(_healthDesc));
+		ConfigData._renegadeTier7MeleeHealth = Plugin._instance.config(_levelsSect, "Renegade T7 Melee Health", 400f, new ConfigDescription(_healthDesc));
+		ConfigData._renegadeTier7MagicHealth = Plugin._instance.config(_levelsSect, "Renegade T7 Magic Health", 400f, new ConfigDescription(_healthDesc));
+		ConfigData._renegadeDmgLevel = Plugin._instance.config(_levelsSect, "Renegade Damage Level", 1, new ConfigDescription(_dmgLevelDesc, new AcceptableValueRange<int>(1, 4)));
+		ConfigData._renegadeArmorLevel = Plugin._instance.config(_levelsSect, "Renegade Armor Level", 1, new ConfigDescription(_armorLevelDesc, new AcceptableValueRange<int>(1, 4)));
+		ConfigData._overlordT1Health = Plugin._instance.config(_levelsSect, "Overlord T1 Health", 500f, new ConfigDescription(_healthDesc));
+		ConfigData._overlordT2Health = Plugin._instance.config(_levelsSect, "Overlord T2 Health", 750f, new ConfigDescription(_healthDesc));
+		ConfigData._overlordT3Health = Plugin._instance.config(_levelsSect, "Overlord T3 Health", 1000f, new ConfigDescription(_healthDesc));
+		ConfigData._overlordT4Health = Plugin._instance.config(_levelsSect, "Overlord T4 Health", 1250f, new ConfigDescription(_healthDesc));
+		ConfigData._overlordT5Health = Plugin._instance.config(_levelsSect, "Overlord T5 Health", 1500f, new ConfigDescription(_healthDesc));
+		ConfigData._overlordT6Health = Plugin._instance.config(_levelsSect, "Overlord T6 Health", 1750f, new ConfigDescription(_healthDesc));
+		ConfigData._overlordT6SHealth = Plugin._instance.config(_levelsSect, "Overlord T6 Summoner Health", 1750f, new ConfigDescription(_healthDesc));
+		ConfigData._overlordDmgLevel = Plugin._instance.config(_levelsSect, "Overlord Damage Level", 2, new ConfigDescription(_dmgLevelDesc, new AcceptableValueRange<int>(1, 4)));
+		ConfigData._overlordArmorLevel = Plugin._instance.config(_levelsSect, "Overlord Armor Level", 2, new ConfigDescription(_armorLevelDesc, new AcceptableValueRange<int>(1, 4)));
+	}
+
+	/// <summary>
 	/// Section names form the headers in the config file. The same key names repeat in every
 	/// section, so only these strings keep the groups apart.
 	/// </summary>
@@ -801,6 +834,8 @@ public static class ConfigSetup
 	/// </summary>
 	private const string _overlordT6SSect = "Overlord Viking T6 Summoner";
 
+	private const string _levelsSect = "Levels and Health";
+
 	private const string _enableDesc = "Enable/Disables spawning this vikings.";
 
 	private const string _biomeDesc = "The biome to spawn this viking.";
@@ -833,6 +868,12 @@ public static class ConfigSetup
 	private const string _statesDesc = "States";
 
 	private const string _levelDesc = "Level";
+
+	private const string _healthDesc = "Health of this viking. A change reaches the vikings that spawn after it.";
+
+	private const string _dmgLevelDesc = "Quality level of the weapons these vikings carry.";
+
+	private const string _armorLevelDesc = "Quality level of the armour these vikings wear.";
 
 	private const string _cstation = "Crafting station. (Needs Logout)";
 

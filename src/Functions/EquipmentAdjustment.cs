@@ -1,4 +1,3 @@
-using RenegadeVikings.Functions.ValConfig;
 using UnityEngine;
 
 namespace RenegadeVikings.Functions;

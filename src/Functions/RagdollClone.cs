@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using UnityEngine;
 using RenegadeVikings.Utilities;
-using RenegadeVikings.Functions.ValConfig;
 
 namespace RenegadeVikings.Functions;
 

@@ -53,7 +53,7 @@ public  class ZNetScenePatch
 			GameObject gameObject = Plugin._renegadeBundle.LoadAsset<GameObject>("brv_sfx_warhorn");
 			// The war horn sound is registered as a scene prefab so spawners and networked effects
 			// can find it by name.
-			Helper.AddClonedObject(__instance, gameObject, addToSpawner: true);
+			Helper.AddClonedObject(__instance, gameObject, overWrite: true);
 		}
 	}
 }

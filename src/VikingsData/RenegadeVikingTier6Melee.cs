@@ -51,7 +51,7 @@ namespace RenegadeVikings.VikingsData
             SetDropList(gameObject.AddComponent<CharacterDrop>(), zNetScene);
             // Registration runs last so the scene receives the fully configured template. Every
             // spawn is copied from it, and later edits to this object affect all future instances.
-            Helper.AddClonedObject(zNetScene, gameObject, is_MonstersAI: true);
+            Helper.AddClonedObject(zNetScene, gameObject, overWrite: true);
         }
 
         private static void SetHumanoid(Humanoid humanoid, ZNetScene zNetScene)

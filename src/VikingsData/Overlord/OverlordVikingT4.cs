@@ -9,7 +9,7 @@ namespace RenegadeVikings.VikingsData.Overlord
     {
         public static void Init(ZNetScene zNetScene)
         {
-            var customCreature = Helper.Clone(zNetScene.GetPrefab("Player"), "PELRETIA_OverlordVikingT4");
+            var customCreature = Helper.Clone(zNetScene.GetPrefab("Player"), "BLV_OverlordVikingT4");
             customCreature.transform.SetParent(Plugin._PrefabContainer.transform, false);
             customCreature.transform.localScale = new Vector3(1.7f, 1.5f, 1.6f);
 

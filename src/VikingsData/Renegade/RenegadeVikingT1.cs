@@ -15,7 +15,7 @@ public static class RenegadeVikingT1
     {
         // The clone name is the prefab's lookup key, so it must stay unique across the three tiers
         // and stable between sessions, since persistent instances are saved under it.
-        var prefab = Helper.Clone(zNetScene.GetPrefab("Player"), "PELRETIA_RenegadeVikingT1");
+        var prefab = Helper.Clone(zNetScene.GetPrefab("Player"), "BLV_RenegadeVikingT1");
         // Parenting to the plugin's prefab container keeps the clone out of the live scene; the
         // false argument keeps its local transform as it was.
         prefab.transform.SetParent(Plugin._PrefabContainer.transform, false);
@@ -65,7 +65,7 @@ public static class RenegadeVikingT1
         };
         prefab.AddComponent<EquipmentAdjustment>();
         // Registration comes last so the scene only ever sees the fully configured prefab.
-        Helper.AddClonedObject(zNetScene, prefab, onlyAddClone: true);
+        Helper.AddClonedObject(zNetScene, prefab, overWrite: true);
     }
 
     /// <summary>

@@ -15,7 +15,7 @@ public static class RenegadeVikingT2
     {
         // The clone name is the prefab's lookup key, so it must stay unique across the three tiers
         // and stable, since persistent raiders are saved under it.
-        var prefab = Helper.Clone(zNetScene.GetPrefab("Player"), "PELRETIA_RenegadeVikingT2");
+        var prefab = Helper.Clone(zNetScene.GetPrefab("Player"), "BLV_RenegadeVikingT2");
         prefab.transform.SetParent(Plugin._PrefabContainer.transform, false);
 
         // The player-only components are stripped before a Humanoid is added, so the clone never
@@ -61,7 +61,7 @@ public static class RenegadeVikingT2
         };
         prefab.AddComponent<EquipmentAdjustment>();
         // Registered last, once every component is set up.
-        Helper.AddClonedObject(zNetScene, prefab, onlyAddClone: true);
+        Helper.AddClonedObject(zNetScene, prefab, overWrite: true);
     }
 
     private static void SetHumanoid(Humanoid humanoid, ZNetScene zNetScene)
