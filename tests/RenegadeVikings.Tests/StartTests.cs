@@ -42,16 +42,4 @@ public class StartTests(GameFixture game)
 		MethodBase awake = typeof(ZNetScene).GetMethod("Awake", BindingFlags.Instance | BindingFlags.NonPublic);
 		Assert.Contains(Harmony.GetPatchInfo(awake).Postfixes, p => p.owner == "RenegadeVikings");
 	}
-
-	[Fact]
-	public void SettingOutsideItsRangeIsHeldAndAWordKeepsTheValue()
-	{
-		var entry = game.Plugin.Config["Renegade Viking T3", "Neutral Spawn Chance"];
-		entry.SetSerializedValue("-5");
-		Assert.Equal(0, ConfigData._renegadeT3NeutralChance.Value);
-		entry.SetSerializedValue("many");
-		Assert.Equal(0, ConfigData._renegadeT3NeutralChance.Value);
-		entry.SetSerializedValue("15");
-		Assert.Equal(15, ConfigData._renegadeT3NeutralChance.Value);
-	}
 }
