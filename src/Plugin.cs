@@ -25,6 +25,7 @@ namespace RenegadeVikings
 		private const string ModVersion = "1.0.0";
 		private const string ModGUID = "RenegadeVikings";
 		private const string TraderFileName = ModGUID + ".Trader.yml";
+		private static string TraderFile => Path.Combine(Paths.ConfigPath, TraderFileName);
 
 		public static Plugin _instance;
 		public static readonly ManualLogSource RVLogger = BepInEx.Logging.Logger.CreateLogSource(ModName);
@@ -69,22 +70,14 @@ namespace RenegadeVikings
 			_summonSkeletonSpawn = _renegadeBundle.LoadAsset<GameObject>("BRV_SummonSkeleton_Spawn");
 			_summonBatsSpawn = _renegadeBundle.LoadAsset<GameObject>("BRV_SummonBats_Spawn");
 
-			string traderFile = Path.Combine(Paths.ConfigPath, TraderFileName);
-			if (!File.Exists(traderFile))
+			if (!File.Exists(TraderFile))
 			{
 				using Stream defaults = Assembly.GetExecutingAssembly().GetManifestResourceStream("RenegadeVikings.Assets.TraderDefault.yml");
-				using FileStream file = File.Create(traderFile);
+				using FileStream file = File.Create(TraderFile);
 				defaults!.CopyTo(file);
 			}
-			string text = File.ReadAllText(traderFile);
-			try
-			{
-				_traderItem = Helper.ReadSerializedYml(text) ?? new List<TraderYaml>();
-			}
-			catch (Exception e)
-			{
-				RVLogger.LogError($"{TraderFileName} is not a valid trader list: {e.Message}");
-			}
+			string text = File.ReadAllText(TraderFile);
+			_traderItem = ReadTraderList(text) ?? _traderItem;
 			_TraderYml.AssignLocalValue(text);
 			_traderWatcher = new FileSystemWatcher(Paths.ConfigPath, TraderFileName);
 			_traderWatcher.Changed += (_, _) => _traderFileChanged = true;
@@ -102,7 +95,7 @@ namespace RenegadeVikings
 			_traderFileChanged = false;
 			try
 			{
-				_TraderYml.AssignLocalValue(File.ReadAllText(Path.Combine(Paths.ConfigPath, TraderFileName)));
+				_TraderYml.AssignLocalValue(File.ReadAllText(TraderFile));
 			}
 			catch (IOException e)
 			{
@@ -132,16 +125,8 @@ namespace RenegadeVikings
 		/// </summary>
 		public static void TraderYmlOnValueChanged()
 		{
-			List<TraderYaml> items;
-			try
-			{
-				items = Helper.ReadSerializedYml(_TraderYml.Value) ?? new List<TraderYaml>();
-			}
-			catch (Exception e)
-			{
-				RVLogger.LogError($"{TraderFileName} is not a valid trader list: {e.Message}");
-				return;
-			}
+			List<TraderYaml> items = ReadTraderList(_TraderYml.Value);
+			if (items == null) return;
 			string unknown = items.Select(item => item.m_prefab).FirstOrDefault(prefab => ObjectDB.instance?.GetItemPrefab(prefab ?? "") == null);
 			if (items.Count > 0 && unknown != null)
 			{
@@ -164,6 +149,20 @@ namespace RenegadeVikings
 						m_requiredGlobalKey = item.m_requiredGlobalKey
 					});
 				}
+			}
+		}
+
+		/// <summary>The trader list in the text (empty when it holds none), or null, logged, when it isn't one.</summary>
+		private static List<TraderYaml> ReadTraderList(string text)
+		{
+			try
+			{
+				return Helper.ReadSerializedYml(text) ?? new List<TraderYaml>();
+			}
+			catch (Exception e)
+			{
+				RVLogger.LogError($"{TraderFileName} is not a valid trader list: {e.Message}");
+				return null;
 			}
 		}
 	}
