@@ -98,7 +98,7 @@ void Run(List<string> a)
 			break;
 		case "hover":
 			player.m_hovering = Find(a[1]).gameObject;
-			Console.WriteLine($"Looking at {StandInGame.Id(Find(a[1]))} {PrefabName(player.m_hovering)}");
+			Console.WriteLine($"Looking at {a[1]} {PrefabName(player.m_hovering)}");
 			break;
 		case "use":
 			player.m_messages.Clear();
@@ -124,13 +124,19 @@ void Run(List<string> a)
 			break;
 		}
 		case "tame":
-			Find(a[1]).GetComponent<Tameable>().Tame();
-			Console.WriteLine($"{a[1]} tamed={Find(a[1]).IsTamed()}");
+		{
+			Character tame = Find(a[1]);
+			tame.GetComponent<Tameable>().Tame();
+			Console.WriteLine($"{a[1]} tamed={tame.IsTamed()}");
 			break;
+		}
 		case "follow":
-			StandInGame.Command(Find(a[1]));
-			Console.WriteLine($"{a[1]} follows {(Find(a[1]).GetComponent<MonsterAI>().GetFollowTarget() ? "the player" : "nobody")}");
+		{
+			Character tame = Find(a[1]);
+			StandInGame.Command(tame);
+			Console.WriteLine($"{a[1]} follows {(tame.GetComponent<MonsterAI>().GetFollowTarget() ? "the player" : "nobody")}");
 			break;
+		}
 		case "chest":
 		{
 			Container chest = StandInGame.PlaceChest(F(a[1]), F(a[2]), a[3], int.Parse(a[4]));

@@ -206,7 +206,6 @@ namespace UnityEngine
 	public static class Engine
 	{
 		internal static readonly List<MonoBehaviour> s_live = new();
-		private static readonly List<(MonoBehaviour target, string method, float next, float rate)> s_repeating = new();
 		private static readonly MainThreadContext s_context = new();
 
 		/// <summary>One frame: time advances, posted continuations run, then Start and Update.</summary>
@@ -229,13 +228,6 @@ namespace UnityEngine
 					}
 					Lifecycle.Call(mb, "Update");
 				}
-				for (int i = 0; i < s_repeating.Count; i++)
-				{
-					var r = s_repeating[i];
-					if (!r.target || Time.time < r.next) continue;
-					s_repeating[i] = (r.target, r.method, r.next + r.rate, r.rate);
-					Lifecycle.Call(r.target, r.method);
-				}
 			}
 			finally
 			{
@@ -248,11 +240,6 @@ namespace UnityEngine
 		{
 			for (float t = 0f; t < seconds - 0.0001f; t += deltaTime) Step(deltaTime);
 		}
-
-		internal static void AddRepeating(MonoBehaviour target, string method, float time, float rate) =>
-			s_repeating.Add((target, method, Time.time + time, rate));
-
-		internal static void CancelRepeating(MonoBehaviour target) => s_repeating.RemoveAll(r => r.target == (Object)target);
 
 		/// <summary>Continuations of awaited tasks come back to the main thread, as in the engine.</summary>
 		private sealed class MainThreadContext : SynchronizationContext
@@ -283,14 +270,10 @@ namespace UnityEngine
 	{
 		public static float time { get; internal set; }
 		public static float deltaTime { get; internal set; } = 0.05f;
-		public static float fixedDeltaTime { get; set; } = 0.02f;
 	}
 
 	public static class Debug
 	{
-		public static void Log(object message) => Console.WriteLine(message);
-		public static void LogWarning(object message) => Console.WriteLine(message);
-		public static void LogError(object message) => Console.Error.WriteLine(message);
 		public static void LogException(Exception exception) => Console.Error.WriteLine(exception);
 	}
 

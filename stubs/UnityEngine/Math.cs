@@ -51,13 +51,6 @@ namespace UnityEngine
 			return MathF.Acos(Mathf.Clamp(Dot(from, to) / denominator, -1f, 1f)) * Mathf.Rad2Deg;
 		}
 
-		public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
-		{
-			Vector3 delta = target - current;
-			float distance = delta.magnitude;
-			return distance <= maxDistanceDelta || distance == 0f ? target : current + delta / distance * maxDistanceDelta;
-		}
-
 		public override string ToString() => $"({x:0.0}, {y:0.0}, {z:0.0})";
 	}
 
@@ -87,9 +80,6 @@ namespace UnityEngine
 			return new Quaternion(n.x * s, n.y * s, n.z * s, MathF.Cos(half));
 		}
 
-		public static Quaternion Euler(float x, float y, float z) =>
-			AngleAxis(y, Vector3.up) * AngleAxis(x, Vector3.right) * AngleAxis(z, Vector3.forward);
-
 		/// <summary>A rotation about the up axis that faces the direction on the ground plane.</summary>
 		public static Quaternion LookRotation(Vector3 forward)
 		{
@@ -116,7 +106,6 @@ namespace UnityEngine
 		public static bool operator !=(Quaternion a, Quaternion b) => !(a == b);
 		public override bool Equals(object other) => other is Quaternion q && this == q;
 		public override int GetHashCode() => HashCode.Combine(x, y, z, w);
-		public Vector3 eulerAngles => new(0f, (MathF.Atan2((this * Vector3.forward).x, (this * Vector3.forward).z) * Mathf.Rad2Deg + 360f) % 360f, 0f);
 	}
 
 	[Serializable]
@@ -134,8 +123,6 @@ namespace UnityEngine
 			this.b = b;
 			this.a = a;
 		}
-
-		public static Color white => new(1f, 1f, 1f);
 
 		public static Color HSVToRGB(float h, float s, float v)
 		{
@@ -164,15 +151,9 @@ namespace UnityEngine
 		public static float Abs(float f) => MathF.Abs(f);
 		public static float Max(float a, float b) => MathF.Max(a, b);
 		public static float Min(float a, float b) => MathF.Min(a, b);
-		public static int Max(int a, int b) => Math.Max(a, b);
-		public static int Min(int a, int b) => Math.Min(a, b);
 		public static float Clamp(float value, float min, float max) => value < min ? min : value > max ? max : value;
-		public static int Clamp(int value, int min, int max) => value < min ? min : value > max ? max : value;
 		public static int FloorToInt(float f) => (int)MathF.Floor(f);
-		public static int RoundToInt(float f) => (int)MathF.Round(f);
 		public static float Sqrt(float f) => MathF.Sqrt(f);
-		public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp(t, 0f, 1f);
-		public static bool Approximately(float a, float b) => MathF.Abs(a - b) < 1E-06f;
 	}
 
 	/// <summary>The engine's global generator; the same seed gives the same values.</summary>

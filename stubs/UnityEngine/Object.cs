@@ -41,38 +41,15 @@ namespace UnityEngine
 		public override int GetHashCode() => base.GetHashCode();
 		public override string ToString() => name;
 
-		public static T Instantiate<T>(T original) where T : Object => Instantiate(original, null, false);
-
-		public static T Instantiate<T>(T original, Transform parent) where T : Object => Instantiate(original, parent, false);
-
+		/// <summary>Clones a GameObject into the world at the pose; Awake runs after the pose is set.</summary>
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object =>
-			Instantiate(original, position, rotation, null);
+			Cloner.Clone(AsGameObject(original), null, false, true, position, rotation) as T;
 
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-		{
-			GameObject root = original is Component c ? c.gameObject : original as GameObject;
-			// Position and rotation are set before Awake runs, as the engine does.
-			GameObject clone = Cloner.Clone(root, parent, false, true, position, rotation);
-			return Pick(original, root, clone);
-		}
+		public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object =>
+			Cloner.Clone(AsGameObject(original), parent, worldPositionStays, false, default, default) as T;
 
-		public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
-		{
-			GameObject root = original is Component c ? c.gameObject : original as GameObject;
-			if (root == null)
-			{
-				throw new ArgumentException("Instantiate takes a GameObject or a Component");
-			}
-			GameObject clone = Cloner.Clone(root, parent, worldPositionStays, false, default, default);
-			return Pick(original, root, clone);
-		}
-
-		private static T Pick<T>(T original, GameObject root, GameObject clone) where T : Object
-		{
-			if (original is GameObject) return clone as T;
-			int index = root.m_components.IndexOf(original as Component);
-			return clone.m_components[index] as T;
-		}
+		private static GameObject AsGameObject(Object original) =>
+			original as GameObject ?? throw new ArgumentException("The stand-in instantiates GameObjects only");
 
 		public static void Destroy(Object obj, float t = 0f)
 		{
@@ -94,8 +71,6 @@ namespace UnityEngine
 					break;
 			}
 		}
-
-		public static void DestroyImmediate(Object obj) => Destroy(obj);
 
 		public static void DontDestroyOnLoad(Object target)
 		{
@@ -146,15 +121,11 @@ namespace UnityEngine
 	public class Behaviour : Component
 	{
 		public bool enabled { get; set; } = true;
-		public bool isActiveAndEnabled => enabled && gameObject.activeInHierarchy;
 	}
 
 	public class MonoBehaviour : Behaviour
 	{
 		internal bool m_started;
-
-		public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.AddRepeating(this, methodName, time, repeatRate);
-		public void CancelInvoke() => Engine.CancelRepeating(this);
 	}
 
 	public sealed class GameObject : Object
@@ -293,8 +264,6 @@ namespace UnityEngine
 		}
 
 		public Transform root => m_parent == null ? this : m_parent.root;
-		public int childCount => m_children.Count;
-		public Transform GetChild(int index) => m_children[index];
 		public Transform Find(string n) => m_children.FirstOrDefault(c => c.gameObject.name == n);
 		public IEnumerator GetEnumerator() => m_children.ToList().GetEnumerator();
 
@@ -311,8 +280,6 @@ namespace UnityEngine
 		}
 
 		public Vector3 forward => rotation * Vector3.forward;
-		public Vector3 right => rotation * Vector3.right;
-		public Vector3 up => rotation * Vector3.up;
 
 		public void SetParent(Transform newParent, bool worldPositionStays = true)
 		{
@@ -330,12 +297,6 @@ namespace UnityEngine
 				rotation = rot;
 			}
 			if (!wasActive && gameObject.activeInHierarchy) Lifecycle.AwakeHierarchy(gameObject);
-		}
-
-		public void SetPositionAndRotation(Vector3 pos, Quaternion rot)
-		{
-			position = pos;
-			rotation = rot;
 		}
 	}
 }

@@ -24,16 +24,12 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public float mass = 1f;
-		public Vector3 velocity;
 	}
 
 	public class Animator : Behaviour
 	{
 		public readonly Dictionary<string, object> m_parameters = new();
 		public void SetTrigger(string name) => m_parameters[name] = true;
-		public void SetBool(string name, bool value) => m_parameters[name] = value;
-		public void SetFloat(string name, float value) => m_parameters[name] = value;
-		public void SetInteger(string name, int value) => m_parameters[name] = value;
 	}
 
 	public class Sprite : Object
@@ -115,8 +111,6 @@ namespace UnityEngine
 
 		public T LoadAsset<T>(string assetName) where T : Object =>
 			m_assets.TryGetValue(assetName, out Object asset) ? asset as T : null;
-
-		public string[] GetAllAssetNames() => m_assets.Keys.ToArray();
 
 		private static Type FindType(string typeName)
 		{

@@ -242,7 +242,6 @@ public class Humanoid : Character
 
 	public GameObject[] m_defaultItems = Array.Empty<GameObject>();
 	public GameObject[] m_randomWeapon = Array.Empty<GameObject>();
-	public GameObject[] m_randomArmor = Array.Empty<GameObject>();
 	public GameObject[] m_randomShield = Array.Empty<GameObject>();
 	public ItemSet[] m_randomSets = Array.Empty<ItemSet>();
 	public EffectList m_consumeItemEffects = new();
@@ -611,7 +610,6 @@ public class Trader : MonoBehaviour
 	public List<string> m_randomBuy = new();
 	public List<string> m_randomSell = new();
 	public EffectList m_randomGreetFX = new();
-	public EffectList m_randomGoodbyeFX = new();
 	public EffectList m_randomStartTradeFX = new();
 	public EffectList m_randomBuyFX = new();
 	public EffectList m_randomSellFX = new();

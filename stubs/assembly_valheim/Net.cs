@@ -61,7 +61,6 @@ public class ZDO
 	public bool GetBool(string name, bool defaultValue = false) => Get(name.GetStableHashCode(), defaultValue);
 	public string GetString(int hash, string defaultValue = "") => Get(hash, defaultValue);
 	public string GetString(string name, string defaultValue = "") => Get(name.GetStableHashCode(), defaultValue);
-	public Vector3 GetVec3(string name, Vector3 defaultValue) => Get(name.GetStableHashCode(), defaultValue);
 }
 
 public class ZNetView : MonoBehaviour
@@ -92,7 +91,6 @@ public class ZNetView : MonoBehaviour
 	public bool IsOwner() => IsValid();
 
 	public void Register(string name, Action<long> f) => m_functions[name] = f;
-	public void Register<T>(string name, Action<long, T> f) => m_functions[name] = f;
 
 	/// <summary>With one player every target is this client, so the call runs here at once.</summary>
 	public void InvokeRPC(long targetID, string method, params object[] parameters)
@@ -100,8 +98,6 @@ public class ZNetView : MonoBehaviour
 		if (!m_functions.TryGetValue(method, out Delegate f)) return;
 		f.DynamicInvoke(new object[] { 0L }.Concat(parameters).ToArray());
 	}
-
-	public void InvokeRPC(string method, params object[] parameters) => InvokeRPC(Everybody, method, parameters);
 }
 
 public class ZSyncTransform : MonoBehaviour
@@ -124,7 +120,6 @@ public class ZNetScene : MonoBehaviour
 {
 	public static ZNetScene instance;
 	public List<GameObject> m_prefabs = new();
-	public List<GameObject> m_nonNetViewPrefabs = new();
 	[NonSerialized] public Dictionary<int, GameObject> m_namedPrefabs = new();
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
