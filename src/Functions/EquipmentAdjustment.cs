@@ -9,6 +9,8 @@ namespace RenegadeVikings.Functions;
 public class EquipmentAdjustment : MonoBehaviour
 {
     private Humanoid m_humanoid;
+    // Removes each handler that this component added to a static setting event.
+    private readonly System.Collections.Generic.List<System.Action> m_unsubscribe = new();
 
     private void Awake()
     {
@@ -39,6 +41,11 @@ public class EquipmentAdjustment : MonoBehaviour
         }
     }
 
+    private void OnDestroy()
+    {
+        foreach (System.Action unsubscribe in m_unsubscribe) unsubscribe();
+    }
+
     /// <summary>
     /// Unlike the other paths, this one checks m_randomWeapon for null before iterating;
     /// m_randomSets is iterated unchecked here and in the other methods.
@@ -55,12 +62,13 @@ public class EquipmentAdjustment : MonoBehaviour
                 while(component)
                 {
                     // Subscribing keeps quality in step with live config changes. Each Awake adds
-                    // another handler to the static setting event, and the closure holds the item
-                    // component.
-                    ConfigData._overlordDmgLevel.SettingChanged += delegate(object a, System.EventArgs b)
+                    // another handler to the static setting event, and OnDestroy removes it.
+                    System.EventHandler handler = delegate(object a, System.EventArgs b)
                     { 
                         component.SetQuality(ConfigData._overlordDmgLevel.Value);
                     };
+                    ConfigData._overlordDmgLevel.SettingChanged += handler;
+                    m_unsubscribe.Add(() => ConfigData._overlordDmgLevel.SettingChanged -= handler);
 				    // Applied once now so the current value takes effect without waiting for a
 				    // setting change.
 				    component.SetQuality(ConfigData._overlordDmgLevel.Value);
@@ -76,10 +84,12 @@ public class EquipmentAdjustment : MonoBehaviour
                 var component2 = gameObject2.GetComponent<ItemDrop>();
                 while (component2)
                 {
-                    ConfigData._overlordArmorLevel.SettingChanged += delegate(object a, System.EventArgs b)
+                    System.EventHandler handler = delegate(object a, System.EventArgs b)
                     { 
                         component2.SetQuality(ConfigData._overlordArmorLevel.Value);
                     };
+                    ConfigData._overlordArmorLevel.SettingChanged += handler;
+                    m_unsubscribe.Add(() => ConfigData._overlordArmorLevel.SettingChanged -= handler);
                     component2.SetQuality(ConfigData._overlordArmorLevel.Value);
                     break;
                 }
@@ -97,10 +107,12 @@ public class EquipmentAdjustment : MonoBehaviour
             var component = gameObject.GetComponent<ItemDrop>();
             while(component)
             {
-                ConfigData._neutralDmgLevel.SettingChanged += delegate(object a, System.EventArgs b)
+                System.EventHandler handler = delegate(object a, System.EventArgs b)
                 { 
                     component.SetQuality(ConfigData._neutralDmgLevel.Value);
                 };
+                ConfigData._neutralDmgLevel.SettingChanged += handler;
+                m_unsubscribe.Add(() => ConfigData._neutralDmgLevel.SettingChanged -= handler);
 				component.SetQuality(ConfigData._neutralDmgLevel.Value);
                 break;
             }
@@ -112,10 +124,12 @@ public class EquipmentAdjustment : MonoBehaviour
                 var component2 = gameObject2.GetComponent<ItemDrop>();
                 while (component2)
                 {
-                    ConfigData._neutralArmorLevel.SettingChanged += delegate(object a, System.EventArgs b)
+                    System.EventHandler handler = delegate(object a, System.EventArgs b)
                     { 
                         component2.SetQuality(ConfigData._neutralArmorLevel.Value);
                     };
+                    ConfigData._neutralArmorLevel.SettingChanged += handler;
+                    m_unsubscribe.Add(() => ConfigData._neutralArmorLevel.SettingChanged -= handler);
                     component2.SetQuality(ConfigData._neutralArmorLevel.Value);
                     break;
                 }
@@ -133,10 +147,12 @@ public class EquipmentAdjustment : MonoBehaviour
             var component = gameObject.GetComponent<ItemDrop>();
             while(component)
             {
-                ConfigData._renegadeDmgLevel.SettingChanged += delegate(object a, System.EventArgs b)
+                System.EventHandler handler = delegate(object a, System.EventArgs b)
                 { 
                     component.SetQuality(ConfigData._renegadeDmgLevel.Value);
                 };
+                ConfigData._renegadeDmgLevel.SettingChanged += handler;
+                m_unsubscribe.Add(() => ConfigData._renegadeDmgLevel.SettingChanged -= handler);
 				component.SetQuality(ConfigData._renegadeDmgLevel.Value);
                 break;
             }
@@ -148,10 +164,12 @@ public class EquipmentAdjustment : MonoBehaviour
                 var component2 = gameObject2.GetComponent<ItemDrop>();
                 while (component2)
                 {
-                    ConfigData._renegadeArmorLevel.SettingChanged += delegate(object a, System.EventArgs b)
+                    System.EventHandler handler = delegate(object a, System.EventArgs b)
                     { 
                         component2.SetQuality(ConfigData._renegadeArmorLevel.Value);
                     };
+                    ConfigData._renegadeArmorLevel.SettingChanged += handler;
+                    m_unsubscribe.Add(() => ConfigData._renegadeArmorLevel.SettingChanged -= handler);
                     component2.SetQuality(ConfigData._renegadeArmorLevel.Value);
                     break;
                 }

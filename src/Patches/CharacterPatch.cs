@@ -13,9 +13,8 @@ public  class CharacterPatch
 		// Candidate yaw offsets in degrees, so the freed warrior appears beside the corpse rather
 		// than inside it.
 		float[] array = new float[6] { -80f, 80f, -60f, 60f, -30f, 30f };
-		// Unity's integer Random.Range excludes the upper bound, so indices 1 to 5 are picked and
-		// -80 is never used.
-		int num = Random.Range(1, 6);
+		// Unity's integer Random.Range excludes the upper bound, so indices 0 to 5 are picked.
+		int num = Random.Range(0, 6);
 		// Rotates the corpse's facing by the chosen yaw and scales it to 0.6 units, e.g. 80
 		// degrees gives a point 0.6 units off to one side.
 		Vector3 vector = Quaternion.AngleAxis(array[num], Vector3.up) * __instance.transform.forward * 0.6f;

@@ -169,6 +169,7 @@ namespace RenegadeVikings.VikingsData
                 m_fire = HitData.DamageModifier.Immune,
                 m_frost = HitData.DamageModifier.Immune,
                 m_lightning = HitData.DamageModifier.Immune,
+                m_poison = HitData.DamageModifier.Immune,
                 m_spirit = HitData.DamageModifier.Immune,
             };
             // No stagger on block and a zero stagger factor stop hits from interrupting the
@@ -256,12 +257,14 @@ namespace RenegadeVikings.VikingsData
             trader.m_items.Clear();
 
             // Each configured prefab name must resolve in ObjectDB and carry an ItemDrop; an
-            // unknown name fails here instead of being skipped, unlike the food list.
+            // unknown name is skipped, as in the food list.
             foreach (var item in Plugin._traderItem)
             {
+                GameObject itemPrefab = ObjectDB.instance.GetItemPrefab(item.m_prefab);
+                if (!itemPrefab) continue;
                 trader.m_items.Add(new Trader.TradeItem()
                 {
-                    m_prefab = ObjectDB.instance.GetItemPrefab(item.m_prefab).GetComponent<ItemDrop>(),
+                    m_prefab = itemPrefab.GetComponent<ItemDrop>(),
                     m_stack = item.m_stack,
                     m_price = item.m_price,
                     m_requiredGlobalKey = item.m_requiredGlobalKey,

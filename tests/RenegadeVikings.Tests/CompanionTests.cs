@@ -109,9 +109,15 @@ public class CompanionTests(GameFixture game)
 	[Fact]
 	public void TraderSellsTheYamlListAndAnEditRebuildsItsStock()
 	{
+		// A list read at start that names an unknown item still builds the trader, without it.
+		var read = Plugin._traderItem;
+		Plugin._traderItem = read.Prepend(new RenegadeVikings.Utilities.TraderYaml { m_prefab = "NoSuchItem", m_stack = 1, m_price = 1 }).ToList();
 		StandInGame.LoadWorldScene();
+		Plugin._traderItem = read;
 		Trader trader = StandInGame.Spawn("BLV_TraderViking", 3f, 3f).GetComponent<Trader>();
 		Assert.Equal(Plugin._traderItem.Select(i => i.m_prefab), trader.m_items.Select(i => i.m_prefab.name));
+		HitData.DamageModifiers modifiers = trader.GetComponent<Humanoid>().m_damageModifiers;
+		Assert.All(typeof(HitData.DamageModifiers).GetFields(), type => Assert.Equal(HitData.DamageModifier.Immune, type.GetValue(modifiers)));
 		string file = Path.Combine(game.ConfigDir, "RenegadeVikings.Trader.yml");
 		string original = File.ReadAllText(file);
 		try

@@ -15,6 +15,9 @@ public class VikingTests(GameFixture game)
 
 	private static int Quality(GameObject item) => item.GetComponent<ItemDrop>().m_itemData.m_quality;
 
+	private static int Handlers(BepInEx.Configuration.ConfigEntryBase setting) =>
+		((System.Delegate)setting.GetType().GetField("SettingChanged", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(setting))?.GetInvocationList().Length ?? 0;
+
 	[Fact]
 	public void SpawnedVikingRollsLookNameAndGearOnceAndKeepsThemInItsZDO()
 	{
@@ -60,6 +63,7 @@ public class VikingTests(GameFixture game)
 	public void GearQualityAndHealthFollowLiveSettings()
 	{
 		StandInGame.LoadWorldScene();
+		int handlers = Handlers(ConfigData._renegadeDmgLevel) + Handlers(ConfigData._neutralArmorLevel);
 		Humanoid renegade = Spawn("BLV_RenegadeVikingT3");
 		Humanoid neutral = Spawn("BRV_NeutralVikingT3");
 		try
@@ -68,6 +72,10 @@ public class VikingTests(GameFixture game)
 			game.Plugin.Config["Levels and Health", "Neutral Armor Level"].SetSerializedValue("4");
 			Assert.Equal(3, Quality(renegade.m_randomWeapon.Single()));
 			Assert.All(neutral.m_randomSets.SelectMany(s => s.m_items), item => Assert.Equal(4, Quality(item)));
+			// A viking that is gone no longer listens to the settings.
+			Object.Destroy(neutral.gameObject);
+			Object.Destroy(Spawn("BLV_RenegadeVikingT3").gameObject);
+			Assert.Equal(handlers + 1, Handlers(ConfigData._renegadeDmgLevel) + Handlers(ConfigData._neutralArmorLevel));
 
 			game.Plugin.Config["Levels and Health", "Renegade T3 Health"].SetSerializedValue("321");
 			Assert.Equal(200f, renegade.GetMaxHealth());
