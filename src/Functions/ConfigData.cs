@@ -3,7 +3,7 @@ using BepInEx.Configuration;
 namespace RenegadeVikings.Functions
 {
     /// <summary>
-    /// Class Config data.
+    /// The settings, bound by ConfigSetup and read wherever a viking, spawn or recipe uses them.
     /// </summary>
     public static class ConfigData
     

@@ -51,7 +51,7 @@ public static class ConfigSetup
 		string sect = "War Horn";
 		ConfigData._enableWarHorn = Plugin._instance.config(sect, "Recipe", defValue: true, new ConfigDescription("Enable/Disables recipe. (Needs Logout)"));
 		// Stored as a plain string naming the crafting station's prefab, not as an enum.
-		ConfigData._warHornCraftingStation = Plugin._instance.config(sect, "Crafting Station", "piece_workbench", new ConfigDescription(_cstation));
+		ConfigData._warHornCraftingStation = Plugin._instance.config(sect, "Crafting Station", "piece_workbench", new ConfigDescription(_craftingStationDesc));
 		// The format follows _matDesc, "item : amount : amount per level". For example,
 		// "Bronze:2:1" means 2 Bronze, plus 1 for each further level.
 		ConfigData._warHornMat1 = Plugin._instance.config(sect, "Required Material 1", "Bronze:2:1", new ConfigDescription(_matDesc));
@@ -875,7 +875,7 @@ public static class ConfigSetup
 
 	private const string _armorLevelDesc = "Quality level of the armour these vikings wear.";
 
-	private const string _cstation = "Crafting station. (Needs Logout)";
+	private const string _craftingStationDesc = "Crafting station. (Needs Logout)";
 
 	/// <summary>
 	/// Matches the three colon-separated fields of the material defaults in WarHorn.
