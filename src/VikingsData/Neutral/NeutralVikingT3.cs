@@ -30,21 +30,21 @@ public static class NeutralVikingT3
 		SetHumanoid(humanoid, zNetScene);
 		MonsterAI monsterAI = gameObject.AddComponent<MonsterAI>();
 		SetMonsterAI(monsterAI, zNetScene);
-		ZNetView component = gameObject.GetComponent<ZNetView>();
+		ZNetView zNetView = gameObject.GetComponent<ZNetView>();
 		// Persistent so a tamed or wandering fighter is saved with the world rather than lost when
 		// its area unloads.
-		component.m_persistent = true;
-		component.m_distant = false;
-		component.m_type = ZDO.ObjectType.Default;
-		component.m_syncInitialScale = false;
-		ZSyncTransform component2 = gameObject.GetComponent<ZSyncTransform>();
-		component2.m_syncPosition = true;
-		component2.m_syncRotation = true;
-		component2.m_syncScale = false;
-		component2.m_syncBodyVelocity = false;
-		component2.m_characterParentSync = false;
-		ZSyncAnimation component3 = gameObject.GetComponent<ZSyncAnimation>();
-		component3.m_smoothCharacterSpeeds = true;
+		zNetView.m_persistent = true;
+		zNetView.m_distant = false;
+		zNetView.m_type = ZDO.ObjectType.Default;
+		zNetView.m_syncInitialScale = false;
+		ZSyncTransform zSyncTransform = gameObject.GetComponent<ZSyncTransform>();
+		zSyncTransform.m_syncPosition = true;
+		zSyncTransform.m_syncRotation = true;
+		zSyncTransform.m_syncScale = false;
+		zSyncTransform.m_syncBodyVelocity = false;
+		zSyncTransform.m_characterParentSync = false;
+		ZSyncAnimation zSyncAnimation = gameObject.GetComponent<ZSyncAnimation>();
+		zSyncAnimation.m_smoothCharacterSpeeds = true;
 		gameObject.AddComponent<RenegadeSetup>();
 		Tameable tameable = gameObject.AddComponent<Tameable>();
 		SetupTameable(tameable, zNetScene);
@@ -202,11 +202,11 @@ public static class NeutralVikingT3
 			monsterAI.m_consumeItems = new List<ItemDrop>();
 			// Names with no item in the object database are skipped, so a misspelled food entry
 			// drops out quietly instead of adding null.
-			foreach (ItemDrop item in from name in Plugin.VikingsFood
+			foreach (ItemDrop itemDrop in from name in Plugin.VikingsFood
 				where ObjectDB.instance.GetItemPrefab(name) != null
 				select ObjectDB.instance.GetItemPrefab(name).GetComponent<ItemDrop>())
 			{
-				monsterAI.m_consumeItems.Add(item);
+				monsterAI.m_consumeItems.Add(itemDrop);
 			}
 			// The healing pill is always appended after the configured foods, so it is edible
 			// whenever any food is set.
@@ -234,7 +234,7 @@ public static class NeutralVikingT3
 	{
 		// Ten random lines keyed for localisation; one may be said every 30 seconds with a 75
 		// percent chance.
-		List<string> list = new List<string> { "$blv_neutralrandomtalk1", "$blv_neutralrandomtalk2", "$blv_neutralrandomtalk3", "$blv_neutralrandomtalk4", "$blv_neutralrandomtalk5", "$blv_neutralrandomtalk6", "$blv_neutralrandomtalk7", "$blv_neutralrandomtalk8", "$blv_neutralrandomtalk9", "$blv_neutralrandomtalk10" };
+		List<string> randomTalk = new List<string> { "$blv_neutralrandomtalk1", "$blv_neutralrandomtalk2", "$blv_neutralrandomtalk3", "$blv_neutralrandomtalk4", "$blv_neutralrandomtalk5", "$blv_neutralrandomtalk6", "$blv_neutralrandomtalk7", "$blv_neutralrandomtalk8", "$blv_neutralrandomtalk9", "$blv_neutralrandomtalk10" };
 		npcTalk.m_name = character.m_name;
 		npcTalk.m_maxRange = 20f;
 		// Greeting and farewell ranges of zero leave only the random chatter.
@@ -245,6 +245,6 @@ public static class NeutralVikingT3
 		npcTalk.m_hideDialogDelay = 9f;
 		npcTalk.m_randomTalkInterval = 30f;
 		npcTalk.m_randomTalkChance = 0.75f;
-		npcTalk.m_randomTalk = list;
+		npcTalk.m_randomTalk = randomTalk;
 	}
 }

@@ -28,19 +28,19 @@ public static class NeutralVikingT4
 		SetHumanoid(humanoid, zNetScene);
 		MonsterAI monsterAI = gameObject.AddComponent<MonsterAI>();
 		SetMonsterAI(monsterAI, zNetScene);
-		ZNetView component = gameObject.GetComponent<ZNetView>();
-		component.m_persistent = true;
-		component.m_distant = false;
-		component.m_type = ZDO.ObjectType.Default;
-		component.m_syncInitialScale = false;
-		ZSyncTransform component2 = gameObject.GetComponent<ZSyncTransform>();
-		component2.m_syncPosition = true;
-		component2.m_syncRotation = true;
-		component2.m_syncScale = false;
-		component2.m_syncBodyVelocity = false;
-		component2.m_characterParentSync = false;
-		ZSyncAnimation component3 = gameObject.GetComponent<ZSyncAnimation>();
-		component3.m_smoothCharacterSpeeds = true;
+		ZNetView zNetView = gameObject.GetComponent<ZNetView>();
+		zNetView.m_persistent = true;
+		zNetView.m_distant = false;
+		zNetView.m_type = ZDO.ObjectType.Default;
+		zNetView.m_syncInitialScale = false;
+		ZSyncTransform zSyncTransform = gameObject.GetComponent<ZSyncTransform>();
+		zSyncTransform.m_syncPosition = true;
+		zSyncTransform.m_syncRotation = true;
+		zSyncTransform.m_syncScale = false;
+		zSyncTransform.m_syncBodyVelocity = false;
+		zSyncTransform.m_characterParentSync = false;
+		ZSyncAnimation zSyncAnimation = gameObject.GetComponent<ZSyncAnimation>();
+		zSyncAnimation.m_smoothCharacterSpeeds = true;
 		gameObject.AddComponent<RenegadeSetup>();
 		Tameable tameable = gameObject.AddComponent<Tameable>();
 		SetupTameable(tameable, zNetScene);
@@ -191,11 +191,11 @@ public static class NeutralVikingT4
 			monsterAI.m_consumeItems = new List<ItemDrop>();
 			// Unknown item names are filtered out before the ItemDrop lookup, so none adds a null
 			// entry.
-			foreach (ItemDrop item in from name in Plugin.VikingsFood
+			foreach (ItemDrop itemDrop in from name in Plugin.VikingsFood
 				where ObjectDB.instance.GetItemPrefab(name) != null
 				select ObjectDB.instance.GetItemPrefab(name).GetComponent<ItemDrop>())
 			{
-				monsterAI.m_consumeItems.Add(item);
+				monsterAI.m_consumeItems.Add(itemDrop);
 			}
 			// Appended after the configured foods whenever any food is set.
 			monsterAI.m_consumeItems.Add(Plugin._healingPill.GetComponent<ItemDrop>());
@@ -220,7 +220,7 @@ public static class NeutralVikingT4
 
 	private static void SetupNpcTalk(NpcTalk npcTalk, Character character)
 	{
-		List<string> list = new List<string> { "$blv_neutralrandomtalk1", "$blv_neutralrandomtalk2", "$blv_neutralrandomtalk3", "$blv_neutralrandomtalk4", "$blv_neutralrandomtalk5", "$blv_neutralrandomtalk6", "$blv_neutralrandomtalk7", "$blv_neutralrandomtalk8", "$blv_neutralrandomtalk9", "$blv_neutralrandomtalk10" };
+		List<string> randomTalk = new List<string> { "$blv_neutralrandomtalk1", "$blv_neutralrandomtalk2", "$blv_neutralrandomtalk3", "$blv_neutralrandomtalk4", "$blv_neutralrandomtalk5", "$blv_neutralrandomtalk6", "$blv_neutralrandomtalk7", "$blv_neutralrandomtalk8", "$blv_neutralrandomtalk9", "$blv_neutralrandomtalk10" };
 		npcTalk.m_name = character.m_name;
 		npcTalk.m_maxRange = 20f;
 		// No greet or bye lines; only the random talk below is used.
@@ -231,6 +231,6 @@ public static class NeutralVikingT4
 		npcTalk.m_hideDialogDelay = 9f;
 		npcTalk.m_randomTalkInterval = 30f;
 		npcTalk.m_randomTalkChance = 0.75f;
-		npcTalk.m_randomTalk = list;
+		npcTalk.m_randomTalk = randomTalk;
 	}
 }

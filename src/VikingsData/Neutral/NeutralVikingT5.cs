@@ -216,9 +216,9 @@ public static class NeutralVikingT5
             monsterAI.m_consumeItems = new List<ItemDrop>();
             // Names missing from the object database are filtered out instead of throwing. Each
             // valid name is looked up twice, once in Where and once in Select.
-            foreach (ItemDrop item in Plugin.VikingsFood.Where(name => ObjectDB.instance.GetItemPrefab(name) != null).Select(name => ObjectDB.instance.GetItemPrefab(name).GetComponent<ItemDrop>()))
+            foreach (ItemDrop itemDrop in Plugin.VikingsFood.Where(name => ObjectDB.instance.GetItemPrefab(name) != null).Select(name => ObjectDB.instance.GetItemPrefab(name).GetComponent<ItemDrop>()))
             {
-                monsterAI.m_consumeItems.Add(item);
+                monsterAI.m_consumeItems.Add(itemDrop);
             }
 
             // The healing pill is always added after the configured foods, even when none of those

@@ -208,9 +208,9 @@ public static class NeutralVikingT6Magic
             monsterAI.m_consumeItems = new List<ItemDrop>();
             // Names with no item prefab are skipped, so a bad entry in the food list does not stop
             // setup.
-            foreach (ItemDrop item in Plugin.VikingsFood.Where(name => ObjectDB.instance.GetItemPrefab(name) != null).Select(name => ObjectDB.instance.GetItemPrefab(name).GetComponent<ItemDrop>()))
+            foreach (ItemDrop itemDrop in Plugin.VikingsFood.Where(name => ObjectDB.instance.GetItemPrefab(name) != null).Select(name => ObjectDB.instance.GetItemPrefab(name).GetComponent<ItemDrop>()))
             {
-                monsterAI.m_consumeItems.Add(item);
+                monsterAI.m_consumeItems.Add(itemDrop);
             }
 
             // The healing pill is appended after the foods, so it is always edible once any food

@@ -244,11 +244,11 @@ public static class NeutralVikingT6Melee
 		if (Plugin.VikingsFood.Count > 0)
 		{
 			monsterAI.m_consumeItems = new List<ItemDrop>();
-			foreach (ItemDrop item in from name in Plugin.VikingsFood
+			foreach (ItemDrop itemDrop in from name in Plugin.VikingsFood
 				where ObjectDB.instance.GetItemPrefab(name) != null
 				select ObjectDB.instance.GetItemPrefab(name).GetComponent<ItemDrop>())
 			{
-				monsterAI.m_consumeItems.Add(item);
+				monsterAI.m_consumeItems.Add(itemDrop);
 			}
 			monsterAI.m_consumeItems.Add(Plugin._healingPill.GetComponent<ItemDrop>());
 		}

@@ -354,7 +354,7 @@ namespace RenegadeVikings.VikingsData.Neutral
 		private static void SetupNpcTalk(NpcTalk npcTalk, Character character)
 		{
 			// These are localisation keys, resolved when the line is shown.
-			List<string> list = ["$blv_neutralrandomtalk1", "$blv_neutralrandomtalk2", "$blv_neutralrandomtalk3", "$blv_neutralrandomtalk4", "$blv_neutralrandomtalk5", "$blv_neutralrandomtalk6", "$blv_neutralrandomtalk7", "$blv_neutralrandomtalk8", "$blv_neutralrandomtalk9", "$blv_neutralrandomtalk10"];
+			List<string> randomTalk = ["$blv_neutralrandomtalk1", "$blv_neutralrandomtalk2", "$blv_neutralrandomtalk3", "$blv_neutralrandomtalk4", "$blv_neutralrandomtalk5", "$blv_neutralrandomtalk6", "$blv_neutralrandomtalk7", "$blv_neutralrandomtalk8", "$blv_neutralrandomtalk9", "$blv_neutralrandomtalk10"];
 			npcTalk.m_name = character.m_name;
 			npcTalk.m_maxRange = 20f;
 			// Greet and bye ranges are 0, so only random chatter plays: a 75% chance every 30 s,
@@ -366,7 +366,7 @@ namespace RenegadeVikings.VikingsData.Neutral
 			npcTalk.m_hideDialogDelay = 9f;
 			npcTalk.m_randomTalkInterval = 30f;
 			npcTalk.m_randomTalkChance = 0.75f;
-			npcTalk.m_randomTalk = list;
+			npcTalk.m_randomTalk = randomTalk;
 		}
 	}
 }
