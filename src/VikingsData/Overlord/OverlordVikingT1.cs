@@ -22,10 +22,10 @@ namespace RenegadeVikings.VikingsData.Overlord
             RenegadeVikings.Utilities.Helper.RemoveComponent(overlordVikingT1, typeof(Player));
             RenegadeVikings.Utilities.Helper.RemoveComponent(overlordVikingT1, typeof(Talker));
             RenegadeVikings.Utilities.Helper.RemoveComponent(overlordVikingT1, typeof(Skills));
-            var humanoid = overlordVikingT1.AddComponent(typeof(Humanoid)) as Humanoid;
+            var humanoid = overlordVikingT1.AddComponent<Humanoid>();
             SetHumanoid(humanoid, zNetScene);
-            var monsterAi = overlordVikingT1.AddComponent(typeof(MonsterAI)) as MonsterAI;
-            SetMonsterAI(monsterAi, zNetScene);
+            var monsterAI = overlordVikingT1.AddComponent<MonsterAI>();
+            SetMonsterAI(monsterAI, zNetScene);
             ZNetView znv = overlordVikingT1.GetComponent<ZNetView>();
             znv.m_persistent = true;
             znv.m_distant = false;
@@ -42,7 +42,7 @@ namespace RenegadeVikings.VikingsData.Overlord
             ZSyncAnimation zsa = overlordVikingT1.GetComponent<ZSyncAnimation>();
             zsa.m_smoothCharacterSpeeds = true;
             overlordVikingT1.AddComponent<RenegadeSetup>();
-            var characterDrop = overlordVikingT1.AddComponent(typeof(CharacterDrop)) as CharacterDrop;
+            var characterDrop = overlordVikingT1.AddComponent<CharacterDrop>();
             SetupDropList(characterDrop, zNetScene);
             var randomAnimation = overlordVikingT1.AddComponent<RandomAnimation>();
             randomAnimation.m_values = new List<RandomAnimation.RandomValue>

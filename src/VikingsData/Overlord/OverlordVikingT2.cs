@@ -12,42 +12,42 @@ public static class OverlordVikingT2
     {
         // Builds the forest overlord prefab by cloning the player prefab, so it starts with the
         // player's model, animator, network view and sync components, which are tuned below.
-        var gameObject2 = Helper.Clone(zNetScene.GetPrefab("Player"), "BLV_OverlordVikingT2");
+        var prefab = Helper.Clone(zNetScene.GetPrefab("Player"), "BLV_OverlordVikingT2");
         // Parenting to the prefab container keeps the clone out of the live scene, so it serves
         // only as a template for spawning.
-        gameObject2.transform.SetParent(Plugin._PrefabContainer.transform, worldPositionStays: false);
-        gameObject2.transform.localScale = new Vector3(1.7f, 1.5f, 1.6f);
+        prefab.transform.SetParent(Plugin._PrefabContainer.transform, worldPositionStays: false);
+        prefab.transform.localScale = new Vector3(1.7f, 1.5f, 1.6f);
         // The player-only components come off before Humanoid and MonsterAI are added, so the
         // clone carries a single character component and is driven by the AI, not by input.
-        Helper.RemoveComponent(gameObject2, typeof(PlayerController));
-        Helper.RemoveComponent(gameObject2, typeof(Player));
-        Helper.RemoveComponent(gameObject2, typeof(Talker));
-        Helper.RemoveComponent(gameObject2, typeof(Skills));
+        Helper.RemoveComponent(prefab, typeof(PlayerController));
+        Helper.RemoveComponent(prefab, typeof(Player));
+        Helper.RemoveComponent(prefab, typeof(Talker));
+        Helper.RemoveComponent(prefab, typeof(Skills));
         // Humanoid is configured before MonsterAI is added, and both before the network and drop
         // settings, so every component is in place before the prefab is registered at the end.
-        SetHumanoid(gameObject2.AddComponent<Humanoid>(), zNetScene);
-        SetMonsterAI(gameObject2.AddComponent<MonsterAI>(), zNetScene);
-        var component = gameObject2.GetComponent<ZNetView>();
+        SetHumanoid(prefab.AddComponent<Humanoid>(), zNetScene);
+        SetMonsterAI(prefab.AddComponent<MonsterAI>(), zNetScene);
+        var zNetView = prefab.GetComponent<ZNetView>();
         // Persistent means the spawned boss is saved with the world, and not distant means it only
         // stays loaded near players.
-        component.m_persistent = true;
-        component.m_distant = false;
-        component.m_type = ZDO.ObjectType.Default;
+        zNetView.m_persistent = true;
+        zNetView.m_distant = false;
+        zNetView.m_type = ZDO.ObjectType.Default;
         // Scale is baked into the prefab and not synced, so every client gets the same enlarged
         // size from the template.
-        component.m_syncInitialScale = false;
-        var component2 = gameObject2.GetComponent<ZSyncTransform>();
-        component2.m_syncPosition = true;
-        component2.m_syncRotation = true;
-        component2.m_syncScale = false;
-        component2.m_syncBodyVelocity = false;
-        component2.m_characterParentSync = false;
-        gameObject2.GetComponent<ZSyncAnimation>().m_smoothCharacterSpeeds = true;
+        zNetView.m_syncInitialScale = false;
+        var zSyncTransform = prefab.GetComponent<ZSyncTransform>();
+        zSyncTransform.m_syncPosition = true;
+        zSyncTransform.m_syncRotation = true;
+        zSyncTransform.m_syncScale = false;
+        zSyncTransform.m_syncBodyVelocity = false;
+        zSyncTransform.m_characterParentSync = false;
+        prefab.GetComponent<ZSyncAnimation>().m_smoothCharacterSpeeds = true;
         // RenegadeSetup, EquipmentAdjustment and BossPin are added as plain components, so their
         // behaviour runs on each spawned instance.
-        gameObject2.AddComponent<RenegadeSetup>();
-        SetupDropList(gameObject2.AddComponent<CharacterDrop>(), zNetScene);
-        var randomAnimation = gameObject2.AddComponent<RandomAnimation>();
+        prefab.AddComponent<RenegadeSetup>();
+        SetupDropList(prefab.AddComponent<CharacterDrop>(), zNetScene);
+        var randomAnimation = prefab.AddComponent<RandomAnimation>();
         randomAnimation.m_values = new List<RandomAnimation.RandomValue>
         {
             new RandomAnimation.RandomValue
@@ -62,11 +62,11 @@ public static class OverlordVikingT2
             }
         };
         // The extra mass makes the enlarged body harder to push around by hits and collisions.
-        gameObject2.GetComponent<Rigidbody>().mass = 50f;
-        gameObject2.AddComponent<EquipmentAdjustment>();
-        gameObject2.AddComponent<BossPin>();
+        prefab.GetComponent<Rigidbody>().mass = 50f;
+        prefab.AddComponent<EquipmentAdjustment>();
+        prefab.AddComponent<BossPin>();
         // Registration comes last, so the scene receives the fully configured prefab.
-        Helper.AddClonedObject(zNetScene, gameObject2, true);
+        Helper.AddClonedObject(zNetScene, prefab, true);
     }
 
     private static void SetHumanoid(Humanoid humanoid, ZNetScene zNetScene)

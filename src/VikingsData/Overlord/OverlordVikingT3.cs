@@ -12,35 +12,35 @@ public static class OverlordVikingT3
     {
         // Builds the swamp overlord the same way as the forest one, from the player prefab and
         // with the same scale, components and network settings.
-        var gameObject2 = Helper.Clone(zNetScene.GetPrefab("Player"), "BLV_OverlordVikingT3");
-        gameObject2.transform.SetParent(Plugin._PrefabContainer.transform, worldPositionStays: false);
+        var prefab = Helper.Clone(zNetScene.GetPrefab("Player"), "BLV_OverlordVikingT3");
+        prefab.transform.SetParent(Plugin._PrefabContainer.transform, worldPositionStays: false);
         // Scale is baked in and not synced, so clients rely on the template size.
-        gameObject2.transform.localScale = new Vector3(1.7f, 1.5f, 1.6f);
-        Helper.RemoveComponent(gameObject2, typeof(PlayerController));
-        Helper.RemoveComponent(gameObject2, typeof(Player));
-        Helper.RemoveComponent(gameObject2, typeof(Talker));
-        Helper.RemoveComponent(gameObject2, typeof(Skills));
+        prefab.transform.localScale = new Vector3(1.7f, 1.5f, 1.6f);
+        Helper.RemoveComponent(prefab, typeof(PlayerController));
+        Helper.RemoveComponent(prefab, typeof(Player));
+        Helper.RemoveComponent(prefab, typeof(Talker));
+        Helper.RemoveComponent(prefab, typeof(Skills));
         // Humanoid and AI are set before registration, so the prefab is complete when added to the
         // scene.
-        SetHumanoid(gameObject2.AddComponent<Humanoid>(), zNetScene);
-        SetMonsterAI(gameObject2.AddComponent<MonsterAI>(), zNetScene);
-        var component = gameObject2.GetComponent<ZNetView>();
+        SetHumanoid(prefab.AddComponent<Humanoid>(), zNetScene);
+        SetMonsterAI(prefab.AddComponent<MonsterAI>(), zNetScene);
+        var zNetView = prefab.GetComponent<ZNetView>();
         // Persistent keeps the spawned boss across saves, and not distant limits loading to nearby
         // players.
-        component.m_persistent = true;
-        component.m_distant = false;
-        component.m_type = ZDO.ObjectType.Default;
-        component.m_syncInitialScale = false;
-        var component2 = gameObject2.GetComponent<ZSyncTransform>();
-        component2.m_syncPosition = true;
-        component2.m_syncRotation = true;
-        component2.m_syncScale = false;
-        component2.m_syncBodyVelocity = false;
-        component2.m_characterParentSync = false;
-        gameObject2.GetComponent<ZSyncAnimation>().m_smoothCharacterSpeeds = true;
-        gameObject2.AddComponent<RenegadeSetup>();
-        SetupDropList(gameObject2.AddComponent<CharacterDrop>(), zNetScene);
-        var randomAnimation = gameObject2.AddComponent<RandomAnimation>();
+        zNetView.m_persistent = true;
+        zNetView.m_distant = false;
+        zNetView.m_type = ZDO.ObjectType.Default;
+        zNetView.m_syncInitialScale = false;
+        var zSyncTransform = prefab.GetComponent<ZSyncTransform>();
+        zSyncTransform.m_syncPosition = true;
+        zSyncTransform.m_syncRotation = true;
+        zSyncTransform.m_syncScale = false;
+        zSyncTransform.m_syncBodyVelocity = false;
+        zSyncTransform.m_characterParentSync = false;
+        prefab.GetComponent<ZSyncAnimation>().m_smoothCharacterSpeeds = true;
+        prefab.AddComponent<RenegadeSetup>();
+        SetupDropList(prefab.AddComponent<CharacterDrop>(), zNetScene);
+        var randomAnimation = prefab.AddComponent<RandomAnimation>();
         randomAnimation.m_values = new List<RandomAnimation.RandomValue>
         {
             new RandomAnimation.RandomValue
@@ -54,11 +54,11 @@ public static class OverlordVikingT3
             }
         };
         // The extra mass keeps the large body from being shoved easily.
-        gameObject2.GetComponent<Rigidbody>().mass = 50f;
-        gameObject2.AddComponent<EquipmentAdjustment>();
-        gameObject2.AddComponent<BossPin>();
+        prefab.GetComponent<Rigidbody>().mass = 50f;
+        prefab.AddComponent<EquipmentAdjustment>();
+        prefab.AddComponent<BossPin>();
         // Registration comes last, so the scene gets the finished prefab.
-        Helper.AddClonedObject(zNetScene, gameObject2, true);
+        Helper.AddClonedObject(zNetScene, prefab, true);
     }
 
     private static void SetHumanoid(Humanoid humanoid, ZNetScene zNetScene)
