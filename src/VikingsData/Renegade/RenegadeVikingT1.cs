@@ -35,17 +35,17 @@ public static class RenegadeVikingT1
         var monsterAI = prefab.AddComponent<MonsterAI>();
         SetMonsterAI(monsterAI, zNetScene);
 
-        ZNetView component = prefab.GetComponent<ZNetView>();
+        ZNetView zNetView = prefab.GetComponent<ZNetView>();
         // Persistent means spawned raiders are saved with the world rather than vanishing when
         // their area unloads.
-        component.m_persistent = true;
-        component.m_distant = false;
-        component.m_type = ZDO.ObjectType.Default;
-        component.m_syncInitialScale = false;
-        var component2 = prefab.GetComponent<ZSyncTransform>();
-        component2.m_syncPosition = true; component2.m_syncRotation = true;
-        component2.m_syncScale = false; component2.m_syncBodyVelocity = false;
-        component2.m_characterParentSync = false;
+        zNetView.m_persistent = true;
+        zNetView.m_distant = false;
+        zNetView.m_type = ZDO.ObjectType.Default;
+        zNetView.m_syncInitialScale = false;
+        var zSyncTransform = prefab.GetComponent<ZSyncTransform>();
+        zSyncTransform.m_syncPosition = true; zSyncTransform.m_syncRotation = true;
+        zSyncTransform.m_syncScale = false; zSyncTransform.m_syncBodyVelocity = false;
+        zSyncTransform.m_characterParentSync = false;
         prefab.GetComponent<ZSyncAnimation>().m_smoothCharacterSpeeds = true;
 
         prefab.AddComponent<RenegadeSetup>();

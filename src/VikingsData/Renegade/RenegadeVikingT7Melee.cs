@@ -26,9 +26,9 @@ namespace RenegadeVikings.VikingsData.Renegade
             RenegadeVikings.Utilities.Helper.RemoveComponent(renegadeVikingT7Melee, typeof(Player));
             RenegadeVikings.Utilities.Helper.RemoveComponent(renegadeVikingT7Melee, typeof(Talker));
             RenegadeVikings.Utilities.Helper.RemoveComponent(renegadeVikingT7Melee, typeof(Skills));
-            var humanoid = renegadeVikingT7Melee.AddComponent(typeof(Humanoid)) as Humanoid;
+            var humanoid = renegadeVikingT7Melee.AddComponent<Humanoid>();
             SetHumanoid(humanoid, zNetScene);
-            var monsterAi = renegadeVikingT7Melee.AddComponent(typeof(MonsterAI)) as MonsterAI;
+            var monsterAi = renegadeVikingT7Melee.AddComponent<MonsterAI>();
             SetMonsterAI(monsterAi, zNetScene);
             ZNetView znv = renegadeVikingT7Melee.GetComponent<ZNetView>();
             // Persistent means spawned raiders are saved with the world rather than vanishing when
@@ -49,7 +49,7 @@ namespace RenegadeVikings.VikingsData.Renegade
             zsa.m_smoothCharacterSpeeds = true;
             // Added before CharacterDrop and RandomAnimation.
             renegadeVikingT7Melee.AddComponent<RenegadeSetup>();
-            var characterDrop = renegadeVikingT7Melee.AddComponent(typeof(CharacterDrop)) as CharacterDrop;
+            var characterDrop = renegadeVikingT7Melee.AddComponent<CharacterDrop>();
             // The four drop entries are read once from settings here, so changing them later
             // affects only prefabs built afterwards.
             SetupDropList(characterDrop, zNetScene);
