@@ -27,26 +27,26 @@ namespace RenegadeVikings.VikingsData
             Helper.RemoveComponent(gameObject, typeof(Player));
             Helper.RemoveComponent(gameObject, typeof(Talker));
             Helper.RemoveComponent(gameObject, typeof(Skills));
-            Humanoid action = gameObject.AddComponent<Humanoid>();
-            SetHumanoid(action, zNetScene);
-            MonsterAI action2 = gameObject.AddComponent<MonsterAI>();
-            SetMonsterAI(action2, zNetScene);
-            ZNetView component = gameObject.GetComponent<ZNetView>();
+            Humanoid humanoid = gameObject.AddComponent<Humanoid>();
+            SetHumanoid(humanoid, zNetScene);
+            MonsterAI monsterAI = gameObject.AddComponent<MonsterAI>();
+            SetMonsterAI(monsterAI, zNetScene);
+            ZNetView zNetView = gameObject.GetComponent<ZNetView>();
             // Persistent, so the raider's ZDO is saved with the world and it survives a reload.
-            component.m_persistent = true;
-            component.m_distant = false;
+            zNetView.m_persistent = true;
+            zNetView.m_distant = false;
             // Default object type, so it is distributed and synced like other creatures rather
             // than as a prioritised or solid object.
-            component.m_type = ZDO.ObjectType.Default;
-            component.m_syncInitialScale = false;
-            ZSyncTransform component5 = gameObject.GetComponent<ZSyncTransform>();
-            component5.m_syncPosition = true;
-            component5.m_syncRotation = true;
-            component5.m_syncScale = false;
-            component5.m_syncBodyVelocity = false;
-            component5.m_characterParentSync = false;
-            ZSyncAnimation component6 = gameObject.GetComponent<ZSyncAnimation>();
-            component6.m_smoothCharacterSpeeds = true;
+            zNetView.m_type = ZDO.ObjectType.Default;
+            zNetView.m_syncInitialScale = false;
+            ZSyncTransform zSyncTransform = gameObject.GetComponent<ZSyncTransform>();
+            zSyncTransform.m_syncPosition = true;
+            zSyncTransform.m_syncRotation = true;
+            zSyncTransform.m_syncScale = false;
+            zSyncTransform.m_syncBodyVelocity = false;
+            zSyncTransform.m_characterParentSync = false;
+            ZSyncAnimation zSyncAnimation = gameObject.GetComponent<ZSyncAnimation>();
+            zSyncAnimation.m_smoothCharacterSpeeds = true;
             gameObject.AddComponent<RenegadeSetup>();
             SetDropList(gameObject.AddComponent<CharacterDrop>(), zNetScene);
             // Registration runs last so the scene receives the fully configured template. Every
@@ -77,7 +77,7 @@ namespace RenegadeVikings.VikingsData
             humanoid.m_groundTilt = Character.GroundTiltType.None;
             humanoid.m_groundTiltSpeed = 50f;
             humanoid.m_eye = Utils.FindChild(humanoid.gameObject.transform, "EyePos");
-            humanoid.m_hitEffects.m_effectPrefabs = new EffectList.EffectData[2]
+            humanoid.m_hitEffects.m_effectPrefabs = new[]
             {
                 new EffectList.EffectData
                 {
@@ -92,7 +92,7 @@ namespace RenegadeVikings.VikingsData
                     m_variant = -1
                 }
             };
-            humanoid.m_critHitEffects.m_effectPrefabs = new EffectList.EffectData[1]
+            humanoid.m_critHitEffects.m_effectPrefabs = new[]
             {
                 new EffectList.EffectData
                 {
@@ -101,7 +101,7 @@ namespace RenegadeVikings.VikingsData
                     m_variant = -1
                 }
             };
-            humanoid.m_backstabHitEffects.m_effectPrefabs = new EffectList.EffectData[1]
+            humanoid.m_backstabHitEffects.m_effectPrefabs = new[]
             {
                 new EffectList.EffectData
                 {
@@ -110,7 +110,7 @@ namespace RenegadeVikings.VikingsData
                     m_variant = -1
                 }
             };
-            humanoid.m_deathEffects.m_effectPrefabs = new EffectList.EffectData[2]
+            humanoid.m_deathEffects.m_effectPrefabs = new[]
             {
                 new EffectList.EffectData
                 {
@@ -145,20 +145,17 @@ namespace RenegadeVikings.VikingsData
             // Incoming damage of 40% of max health in a short window staggers it. At 350 health
             // that is 140 damage.
             humanoid.m_staggerDamageFactor = 0.4f;
-            Humanoid humanoid2 = humanoid;
             // There is exactly one set, so the random pick always lands on it. Every raider wears
             // the same carapace armour and feather cape.
-            Humanoid.ItemSet[] obj = new Humanoid.ItemSet[1];
             Humanoid.ItemSet itemSet = new Humanoid.ItemSet();
-            itemSet.m_items = new GameObject[4]
+            itemSet.m_items = new[]
             {
                 ObjectDB.instance.GetItemPrefab("HelmetCarapace"),
                 ObjectDB.instance.GetItemPrefab("ArmorCarapaceChest"),
                 ObjectDB.instance.GetItemPrefab("ArmorCarapaceLegs"),
                 ObjectDB.instance.GetItemPrefab("CapeFeather")
             };
-            obj[0] = itemSet;
-            humanoid2.m_randomSets = obj;
+            humanoid.m_randomSets = new[] { itemSet };
         }
 
         private static void SetMonsterAI(MonsterAI monsterAI, ZNetScene zNetScene)
@@ -169,7 +166,7 @@ namespace RenegadeVikings.VikingsData
             // range decide engagement.
             monsterAI.m_hearRange = 9999f;
             monsterAI.m_mistVision = false;
-            monsterAI.m_alertedEffects.m_effectPrefabs = new EffectList.EffectData[1]
+            monsterAI.m_alertedEffects.m_effectPrefabs = new[]
             {
                 new EffectList.EffectData
                 {
@@ -178,7 +175,7 @@ namespace RenegadeVikings.VikingsData
                     m_variant = -1
                 }
             };
-            monsterAI.m_idleSound.m_effectPrefabs = new EffectList.EffectData[1]
+            monsterAI.m_idleSound.m_effectPrefabs = new[]
             {
                 new EffectList.EffectData
                 {
