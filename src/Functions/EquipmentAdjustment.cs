@@ -56,22 +56,22 @@ public class EquipmentAdjustment : MonoBehaviour
         {
             foreach (GameObject gameObject in this.m_humanoid.m_randomWeapon)
             {
-                var component = gameObject.GetComponent<ItemDrop>();
+                var itemDrop = gameObject.GetComponent<ItemDrop>();
                 // The loop runs at most once because of the break; it acts as an "if" that skips
                 // entries without an ItemDrop.
-                while(component)
+                while(itemDrop)
                 {
                     // Subscribing keeps quality in step with live config changes. Each Awake adds
                     // another handler to the static setting event, and OnDestroy removes it.
                     System.EventHandler handler = delegate(object a, System.EventArgs b)
                     { 
-                        component.SetQuality(ConfigData._overlordDmgLevel.Value);
+                        itemDrop.SetQuality(ConfigData._overlordDmgLevel.Value);
                     };
                     ConfigData._overlordDmgLevel.SettingChanged += handler;
                     m_unsubscribe.Add(() => ConfigData._overlordDmgLevel.SettingChanged -= handler);
 				    // Applied once now so the current value takes effect without waiting for a
 				    // setting change.
-				    component.SetQuality(ConfigData._overlordDmgLevel.Value);
+				    itemDrop.SetQuality(ConfigData._overlordDmgLevel.Value);
                     break;
                 }
             }
@@ -79,18 +79,18 @@ public class EquipmentAdjustment : MonoBehaviour
         // Armor sets use the armor level, while weapons use the damage level.
         foreach (Humanoid.ItemSet itemSet in this.m_humanoid.m_randomSets)
         {
-            foreach (GameObject gameObject2 in itemSet.m_items)
+            foreach (GameObject item in itemSet.m_items)
             {
-                var component2 = gameObject2.GetComponent<ItemDrop>();
-                while (component2)
+                var itemDrop = item.GetComponent<ItemDrop>();
+                while (itemDrop)
                 {
                     System.EventHandler handler = delegate(object a, System.EventArgs b)
                     { 
-                        component2.SetQuality(ConfigData._overlordArmorLevel.Value);
+                        itemDrop.SetQuality(ConfigData._overlordArmorLevel.Value);
                     };
                     ConfigData._overlordArmorLevel.SettingChanged += handler;
                     m_unsubscribe.Add(() => ConfigData._overlordArmorLevel.SettingChanged -= handler);
-                    component2.SetQuality(ConfigData._overlordArmorLevel.Value);
+                    itemDrop.SetQuality(ConfigData._overlordArmorLevel.Value);
                     break;
                 }
             }
@@ -104,33 +104,33 @@ public class EquipmentAdjustment : MonoBehaviour
     {
         foreach (GameObject gameObject in this.m_humanoid.m_randomWeapon)
         {
-            var component = gameObject.GetComponent<ItemDrop>();
-            while(component)
+            var itemDrop = gameObject.GetComponent<ItemDrop>();
+            while(itemDrop)
             {
                 System.EventHandler handler = delegate(object a, System.EventArgs b)
                 { 
-                    component.SetQuality(ConfigData._neutralDmgLevel.Value);
+                    itemDrop.SetQuality(ConfigData._neutralDmgLevel.Value);
                 };
                 ConfigData._neutralDmgLevel.SettingChanged += handler;
                 m_unsubscribe.Add(() => ConfigData._neutralDmgLevel.SettingChanged -= handler);
-				component.SetQuality(ConfigData._neutralDmgLevel.Value);
+				itemDrop.SetQuality(ConfigData._neutralDmgLevel.Value);
                 break;
             }
         }
         foreach (Humanoid.ItemSet itemSet in this.m_humanoid.m_randomSets)
         {
-            foreach (GameObject gameObject2 in itemSet.m_items)
+            foreach (GameObject item in itemSet.m_items)
             {
-                var component2 = gameObject2.GetComponent<ItemDrop>();
-                while (component2)
+                var itemDrop = item.GetComponent<ItemDrop>();
+                while (itemDrop)
                 {
                     System.EventHandler handler = delegate(object a, System.EventArgs b)
                     { 
-                        component2.SetQuality(ConfigData._neutralArmorLevel.Value);
+                        itemDrop.SetQuality(ConfigData._neutralArmorLevel.Value);
                     };
                     ConfigData._neutralArmorLevel.SettingChanged += handler;
                     m_unsubscribe.Add(() => ConfigData._neutralArmorLevel.SettingChanged -= handler);
-                    component2.SetQuality(ConfigData._neutralArmorLevel.Value);
+                    itemDrop.SetQuality(ConfigData._neutralArmorLevel.Value);
                     break;
                 }
             }
@@ -144,33 +144,33 @@ public class EquipmentAdjustment : MonoBehaviour
     {
         foreach (GameObject gameObject in this.m_humanoid.m_randomWeapon)
         {
-            var component = gameObject.GetComponent<ItemDrop>();
-            while(component)
+            var itemDrop = gameObject.GetComponent<ItemDrop>();
+            while(itemDrop)
             {
                 System.EventHandler handler = delegate(object a, System.EventArgs b)
                 { 
-                    component.SetQuality(ConfigData._renegadeDmgLevel.Value);
+                    itemDrop.SetQuality(ConfigData._renegadeDmgLevel.Value);
                 };
                 ConfigData._renegadeDmgLevel.SettingChanged += handler;
                 m_unsubscribe.Add(() => ConfigData._renegadeDmgLevel.SettingChanged -= handler);
-				component.SetQuality(ConfigData._renegadeDmgLevel.Value);
+				itemDrop.SetQuality(ConfigData._renegadeDmgLevel.Value);
                 break;
             }
         }
         foreach (Humanoid.ItemSet itemSet in this.m_humanoid.m_randomSets)
         {
-            foreach (GameObject gameObject2 in itemSet.m_items)
+            foreach (GameObject item in itemSet.m_items)
             {
-                var component2 = gameObject2.GetComponent<ItemDrop>();
-                while (component2)
+                var itemDrop = item.GetComponent<ItemDrop>();
+                while (itemDrop)
                 {
                     System.EventHandler handler = delegate(object a, System.EventArgs b)
                     { 
-                        component2.SetQuality(ConfigData._renegadeArmorLevel.Value);
+                        itemDrop.SetQuality(ConfigData._renegadeArmorLevel.Value);
                     };
                     ConfigData._renegadeArmorLevel.SettingChanged += handler;
                     m_unsubscribe.Add(() => ConfigData._renegadeArmorLevel.SettingChanged -= handler);
-                    component2.SetQuality(ConfigData._renegadeArmorLevel.Value);
+                    itemDrop.SetQuality(ConfigData._renegadeArmorLevel.Value);
                     break;
                 }
             }

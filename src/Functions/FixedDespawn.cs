@@ -62,7 +62,7 @@ public class FixedDespawn : MonoBehaviour
     public void UpdateSummon()
     {
         // A distance of zero or less turns off the range check.
-        if(!m_nview.IsValid() || !m_nview.IsOwner() || m_unsummonDistance <= 0.0 || !m_monsterAI) return;
+        if(!m_nview.IsValid() || !m_nview.IsOwner() || m_unsummonDistance <= 0f || !m_monsterAI) return;
         if(m_master && Vector3.Distance(m_master.transform.position, gameObject.transform.position) > m_unsummonDistance)
         {
             UnSummon();

@@ -15,11 +15,11 @@ public static class RagdollClone
       // Parenting it to the plugin container keeps the clone out of the active scene.
       GameObject gameObject = Helper.Clone(original, "BLV_VikingRagdoll");
       gameObject.transform.SetParent(Plugin._PrefabContainer.transform, false);
-      Ragdoll component = gameObject.GetComponent<Ragdoll>();
+      Ragdoll ragdoll = gameObject.GetComponent<Ragdoll>();
       // The corpse is removed after 15 seconds, and the small destruction effect plays when it
       // goes.
-      component.m_ttl = 15f;
-      component.m_removeEffect.m_effectPrefabs = new EffectList.EffectData[]
+      ragdoll.m_ttl = 15f;
+      ragdoll.m_removeEffect.m_effectPrefabs = new EffectList.EffectData[]
       {
         new EffectList.EffectData
         {
@@ -29,9 +29,9 @@ public static class RagdollClone
         }
       };
       // The corpse floats in water 0.3 below the surface and drops its items.
-      component.m_float = true;
-      component.m_floatOffset = -0.3f;
-      component.m_dropItems = true;
-      global::RenegadeVikings.Utilities.Helper.AddClonedObject(zNetScene, gameObject, true);
+      ragdoll.m_float = true;
+      ragdoll.m_floatOffset = -0.3f;
+      ragdoll.m_dropItems = true;
+      Helper.AddClonedObject(zNetScene, gameObject, true);
   }
 }

@@ -473,9 +473,9 @@ public class RenegadeSetup : MonoBehaviour
 		
 		// Skin is a grey level made by using one value for all three channels, with 0.2 added as a
 		// floor so it never starts at black.
-		float num = 0.2f + Helper.RandomValue(0.8f);
+		float skinShade = 0.2f + Helper.RandomValue(0.8f);
 		// Hue is kept near 0.13 with a small random spread; saturation and value are drawn freely.
-		Color color = Color.HSVToRGB(0.13f + Helper.RandomValue(0.03f), Helper.RandomValue(1f), Helper.RandomValue(1f));
+		Color hairColor = Color.HSVToRGB(0.13f + Helper.RandomValue(0.03f), Helper.RandomValue(1f), Helper.RandomValue(1f));
 
 		// The model index picks the body: 0 takes beards, male names and tunics below, any other
 		// takes female names, and 1 takes dresses in SetupEquipment.
@@ -492,8 +492,8 @@ public class RenegadeSetup : MonoBehaviour
 		if (m_visEquipment?.m_modelIndex == 0)
 		{
 			SetItem("BeardItem", m_beardItem);
-			m_visEquipment?.SetHairColor(new Vector3(color.r, color.g, color.b));
-			m_visEquipment?.SetSkinColor(new Vector3(num, num, num));
+			m_visEquipment?.SetHairColor(new Vector3(hairColor.r, hairColor.g, hairColor.b));
+			m_visEquipment?.SetSkinColor(new Vector3(skinShade, skinShade, skinShade));
 			// Cleared first for the same reason as the hair; the beard is again a separate draw
 			// from the one stored by SetItem.
 			m_visEquipment?.SetBeardItem(0);
@@ -504,8 +504,8 @@ public class RenegadeSetup : MonoBehaviour
 		}
 		else
 		{
-			m_visEquipment?.SetHairColor(new Vector3(color.r, color.g, color.b));
-			m_visEquipment?.SetSkinColor(new Vector3(num, num, num));
+			m_visEquipment?.SetHairColor(new Vector3(hairColor.r, hairColor.g, hairColor.b));
+			m_visEquipment?.SetSkinColor(new Vector3(skinShade, skinShade, skinShade));
 			m_nview.GetZDO().Set(m_vikingName,Helper.GetRandomElement(m_nameF));
 		}
 
@@ -523,7 +523,7 @@ public class RenegadeSetup : MonoBehaviour
 		{
 			if (modelIndex == 1)
 			{
-				var items = new Humanoid.ItemSet[]
+				m_humanoid.m_randomSets = new Humanoid.ItemSet[]
 				{
 					new Humanoid.ItemSet
 					{
@@ -535,12 +535,11 @@ public class RenegadeSetup : MonoBehaviour
 						}
 					}
 				};
-				m_humanoid.m_randomSets = items;
 			}
 		}
 		else
 		{
-			var items = new Humanoid.ItemSet[]
+			m_humanoid.m_randomSets = new Humanoid.ItemSet[]
 			{
 				new Humanoid.ItemSet
 				{
@@ -552,7 +551,6 @@ public class RenegadeSetup : MonoBehaviour
 					}
 				}
 			};
-			m_humanoid.m_randomSets = items;
 		}
 		
 	}

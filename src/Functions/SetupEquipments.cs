@@ -64,7 +64,7 @@ namespace RenegadeVikings.Functions
             ZNetScene instance = ZNetScene.instance;
             // ZNetScene may not exist yet when ObjectDB is set up, so scene registration is
             // skipped then.
-            if ((bool)(Object)instance)
+            if (instance)
             {
                 instance.AddClonedObject(Plugin._warHorn);
                 instance.AddClonedObject(Plugin._healingPill);
@@ -190,7 +190,7 @@ namespace RenegadeVikings.Functions
             objectDB.AddClonedObject(clonedBow);
             
             ZNetScene instance = ZNetScene.instance;
-            if ((bool)(Object)instance)
+            if (instance)
             {
                 instance.AddClonedObject(clonedBow);
             }
@@ -206,7 +206,7 @@ namespace RenegadeVikings.Functions
             objectDB.AddClonedObject(clonedBow);
             
             ZNetScene instance = ZNetScene.instance;
-            if ((bool)(Object)instance)
+            if (instance)
             {
                 instance.AddClonedObject(clonedBow);
             }
@@ -222,7 +222,7 @@ namespace RenegadeVikings.Functions
             objectDB.AddClonedObject(clonedBow);
             
             ZNetScene instance = ZNetScene.instance;
-            if ((bool)(Object)instance)
+            if (instance)
             {
                 instance.AddClonedObject(clonedBow);
             }
@@ -238,7 +238,7 @@ namespace RenegadeVikings.Functions
             objectDB.AddClonedObject(clonedBow);
             
             ZNetScene instance = ZNetScene.instance;
-            if ((bool)(Object)instance)
+            if (instance)
             {
                 instance.AddClonedObject(clonedBow);
             }
@@ -254,7 +254,7 @@ namespace RenegadeVikings.Functions
             objectDB.AddClonedObject(clonedBow);
             
             ZNetScene instance = ZNetScene.instance;
-            if ((bool)(Object)instance)
+            if (instance)
             {
                 instance.AddClonedObject(clonedBow);
             }
@@ -270,7 +270,7 @@ namespace RenegadeVikings.Functions
             objectDB.AddClonedObject(clonedBow);
             
             ZNetScene instance = ZNetScene.instance;
-            if ((bool)(Object)instance)
+            if (instance)
             {
                 instance.AddClonedObject(clonedBow);
             }
@@ -286,7 +286,7 @@ namespace RenegadeVikings.Functions
             objectDB.AddClonedObject(clonedBow);
             
             ZNetScene instance = ZNetScene.instance;
-            if ((bool)(Object)instance)
+            if (instance)
             {
                 instance.AddClonedObject(clonedBow);
             }
@@ -302,7 +302,7 @@ namespace RenegadeVikings.Functions
             objectDB.AddClonedObject(clonedBow);
             
             ZNetScene instance = ZNetScene.instance;
-            if ((bool)(Object)instance)
+            if (instance)
             {
                 instance.AddClonedObject(clonedBow);
             }
@@ -318,7 +318,7 @@ namespace RenegadeVikings.Functions
             objectDB.AddClonedObject(clonedBow);
             
             ZNetScene instance = ZNetScene.instance;
-            if ((bool)(Object)instance)
+            if (instance)
             {
                 instance.AddClonedObject(clonedBow);
             }
@@ -338,7 +338,7 @@ namespace RenegadeVikings.Functions
 
             objectDB.AddClonedObject(crossbow);
             ZNetScene instance = ZNetScene.instance;
-            if ((bool)(Object)instance)
+            if (instance)
             {
                 instance.AddClonedObject(crossbow);
             }
@@ -354,7 +354,7 @@ namespace RenegadeVikings.Functions
 
             objectDB.AddClonedObject(crossbow);
             ZNetScene instance = ZNetScene.instance;
-            if ((bool)(Object)instance)
+            if (instance)
             {
                 instance.AddClonedObject(crossbow);
             }
@@ -370,7 +370,7 @@ namespace RenegadeVikings.Functions
 
             objectDB.AddClonedObject(crossbow);
             ZNetScene instance = ZNetScene.instance;
-            if ((bool)(Object)instance)
+            if (instance)
             {
                 instance.AddClonedObject(crossbow);
             }
@@ -386,7 +386,7 @@ namespace RenegadeVikings.Functions
 
             objectDB.AddClonedObject(crossbow);
             ZNetScene instance = ZNetScene.instance;
-            if ((bool)(Object)instance)
+            if (instance)
             {
                 instance.AddClonedObject(crossbow);
             }
@@ -402,7 +402,7 @@ namespace RenegadeVikings.Functions
 
             objectDB.AddClonedObject(crossbow);
             ZNetScene instance = ZNetScene.instance;
-            if ((bool)(Object)instance)
+            if (instance)
             {
                 instance.AddClonedObject(crossbow);
             }
@@ -418,7 +418,7 @@ namespace RenegadeVikings.Functions
 
             objectDB.AddClonedObject(staff);
             ZNetScene instance = ZNetScene.instance;
-            if ((bool)(Object)instance)
+            if (instance)
             {
                 instance.AddClonedObject(staff);
             }
@@ -434,7 +434,7 @@ namespace RenegadeVikings.Functions
 
             objectDB.AddClonedObject(staff);
             ZNetScene instance = ZNetScene.instance;
-            if ((bool)(Object)instance)
+            if (instance)
             {
                 instance.AddClonedObject(staff);
             }
@@ -453,7 +453,7 @@ namespace RenegadeVikings.Functions
 
             objectDB.AddClonedObject(staff);
             ZNetScene instance = ZNetScene.instance;
-            if ((bool)(Object)instance)
+            if (instance)
             {
                 instance.AddClonedObject(staff);
             }
@@ -473,7 +473,7 @@ namespace RenegadeVikings.Functions
 
             objectDB.AddClonedObject(staff);
             ZNetScene instance = ZNetScene.instance;
-            if ((bool)(Object)instance)
+            if (instance)
             {
                 instance.AddClonedObject(staff);
             }
@@ -496,7 +496,7 @@ namespace RenegadeVikings.Functions
             
             objectDB.AddClonedObject(summonStaff);
             ZNetScene instance = ZNetScene.instance;
-            if ((bool)(Object)instance)
+            if (instance)
             {
                 instance.AddClonedObject(summonStaff);
             }
@@ -528,7 +528,7 @@ namespace RenegadeVikings.Functions
             objectDB.AddClonedObject(Plugin._attackSummonSkeleton);
 
             ZNetScene instance = ZNetScene.instance;
-            if ((bool)(Object)instance)
+            if (instance)
             {
                 instance.AddClonedObject(Plugin._attackSummonSkeleton);
                 // The start effect needs a prefab looked up in the scene, so it is only set when
@@ -566,7 +566,7 @@ namespace RenegadeVikings.Functions
             objectDB.AddClonedObject(Plugin._attackSummonBats);
             
             ZNetScene instance = ZNetScene.instance;
-            if ((bool)(Object)instance)
+            if (instance)
             {
                 instance.AddClonedObject(Plugin._attackSummonBats);
                 Plugin._attackSummonBats.GetComponent<ItemDrop>().m_itemData.m_shared.m_attack.m_startEffect.m_effectPrefabs = new[]
@@ -598,7 +598,7 @@ namespace RenegadeVikings.Functions
             objectDB.AddClonedObject(Plugin._attackClusterBomb);
             
             ZNetScene instance = ZNetScene.instance;
-            if ((bool)(Object)instance)
+            if (instance)
             {
                 instance.AddClonedObject(Plugin._attackClusterBomb);
             }

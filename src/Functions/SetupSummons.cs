@@ -24,7 +24,7 @@ namespace RenegadeVikings.Functions
             Plugin._summonedSkeleton = zNetScene.GetPrefab("Skeleton_Friendly").Clone("BRV_SkeletonEnemy");
             Plugin._summonedSkeleton.transform.SetParent(Plugin._PrefabContainer.transform, false);
             
-            Character newSkeletonPrefab = (Character)Plugin._summonedSkeleton.GetComponent<Humanoid>();
+            Character newSkeletonPrefab = Plugin._summonedSkeleton.GetComponent<Humanoid>();
             newSkeletonPrefab.m_name = "$brv_summoned_skeleton";
             // The Demon faction makes the summoned skeleton hostile to players instead of
             // friendly.
@@ -32,7 +32,7 @@ namespace RenegadeVikings.Functions
             
             // Tameable is removed so the clone does not behave as a player-owned summon.
             Plugin._summonedSkeleton.RemoveComponent(typeof(Tameable));
-            FixedDespawn(Plugin._summonedSkeleton);
+            AddFixedDespawn(Plugin._summonedSkeleton);
             
             // FixedDespawn is guaranteed by the call above, so this GetComponent is not null.
             Plugin._summonedSkeleton.GetComponent<FixedDespawn>().m_unsummonEffect.m_effectPrefabs = new[]
@@ -65,7 +65,7 @@ namespace RenegadeVikings.Functions
             
             // CharacterDrop is removed so summoned bats drop no loot.
             Plugin._summonedBats.RemoveComponent(typeof(CharacterDrop));
-            FixedDespawn(Plugin._summonedBats);
+            AddFixedDespawn(Plugin._summonedBats);
             
             Plugin._summonedBats.GetComponent<FixedDespawn>().m_unsummonEffect.m_effectPrefabs = new[]
             {
@@ -123,7 +123,7 @@ namespace RenegadeVikings.Functions
         /// Adds FixedDespawn only when it is missing, so a repeated call never stacks a second
         /// component.
         /// </summary>
-        private static void FixedDespawn(GameObject summon)
+        private static void AddFixedDespawn(GameObject summon)
         {
             if(!summon.GetComponent<FixedDespawn>()) summon.AddComponent<FixedDespawn>();
         }
