@@ -12,12 +12,12 @@ public  class CharacterPatch
 	{
 		// Candidate yaw offsets in degrees, so the freed warrior appears beside the corpse rather
 		// than inside it.
-		float[] array = new float[6] { -80f, 80f, -60f, 60f, -30f, 30f };
+		float[] yawOffsets = new float[6] { -80f, 80f, -60f, 60f, -30f, 30f };
 		// Unity's integer Random.Range excludes the upper bound, so indices 0 to 5 are picked.
-		int num = Random.Range(0, 6);
+		int yawIndex = Random.Range(0, yawOffsets.Length);
 		// Rotates the corpse's facing by the chosen yaw and scales it to 0.6 units, e.g. 80
 		// degrees gives a point 0.6 units off to one side.
-		Vector3 vector = Quaternion.AngleAxis(array[num], Vector3.up) * __instance.transform.forward * 0.6f;
+		Vector3 spawnOffset = Quaternion.AngleAxis(yawOffsets[yawIndex], Vector3.up) * __instance.transform.forward * 0.6f;
 		// Only kills by the local player count, so each client rolls for its own kills and another
 		// player's kill does not spawn a duplicate here.
 		if (__instance.gameObject.name.Replace("(Clone)", "").EndsWith("VikingT1") && __instance.m_lastHit != null && __instance.m_lastHit.GetAttacker() == Player.m_localPlayer)
@@ -26,72 +26,72 @@ public  class CharacterPatch
 			// or less never does.
 			if (Random.Range(1, 100) <= Functions.ConfigData._renegadeT1NeutralChance.Value)
 			{
-				Humanoid component = Object.Instantiate(ZNetScene.instance.GetPrefab("BRV_NeutralVikingT1"), __instance.transform.position + vector, __instance.transform.rotation).GetComponent<Humanoid>();
+				Humanoid humanoid = Object.Instantiate(ZNetScene.instance.GetPrefab("BRV_NeutralVikingT1"), __instance.transform.position + spawnOffset, __instance.transform.rotation).GetComponent<Humanoid>();
 				// The companion starts at a third of its maximum health, e.g. 300 max gives 100,
 				// leaving room for the healing item.
-				component.SetHealth(component.GetMaxHealth() / 3f);
+				humanoid.SetHealth(humanoid.GetMaxHealth() / 3f);
 			}
 		}
 		else if (__instance.gameObject.name.Replace("(Clone)", "").EndsWith("VikingT2") && __instance.m_lastHit != null && __instance.m_lastHit.GetAttacker() == Player.m_localPlayer)
 		{
 			if (Random.Range(1, 100) <= Functions.ConfigData._renegadeT2NeutralChance.Value)
 			{
-				Humanoid component2 = Object.Instantiate(ZNetScene.instance.GetPrefab("BRV_NeutralVikingT2"), __instance.transform.position + vector, __instance.transform.rotation).GetComponent<Humanoid>();
-				component2.SetHealth(component2.GetMaxHealth() / 3f);
+				Humanoid humanoid = Object.Instantiate(ZNetScene.instance.GetPrefab("BRV_NeutralVikingT2"), __instance.transform.position + spawnOffset, __instance.transform.rotation).GetComponent<Humanoid>();
+				humanoid.SetHealth(humanoid.GetMaxHealth() / 3f);
 			}
 		}
 		else if (__instance.gameObject.name.Replace("(Clone)", "").EndsWith("VikingT3") && __instance.m_lastHit != null && __instance.m_lastHit.GetAttacker() == Player.m_localPlayer)
 		{
 			if (Random.Range(1, 100) <= Functions.ConfigData._renegadeT3NeutralChance.Value)
 			{
-				Humanoid component3 = Object.Instantiate(ZNetScene.instance.GetPrefab("BRV_NeutralVikingT3"), __instance.transform.position + vector, __instance.transform.rotation).GetComponent<Humanoid>();
-				component3.SetHealth(component3.GetMaxHealth() / 3f);
+				Humanoid humanoid = Object.Instantiate(ZNetScene.instance.GetPrefab("BRV_NeutralVikingT3"), __instance.transform.position + spawnOffset, __instance.transform.rotation).GetComponent<Humanoid>();
+				humanoid.SetHealth(humanoid.GetMaxHealth() / 3f);
 			}
 		}
 		else if (__instance.gameObject.name.Replace("(Clone)", "").EndsWith("VikingT4") && __instance.m_lastHit != null && __instance.m_lastHit.GetAttacker() == Player.m_localPlayer)
 		{
 			if (Random.Range(1, 100) <= Functions.ConfigData._renegadeT4NeutralChance.Value)
 			{
-				Humanoid component4 = Object.Instantiate(ZNetScene.instance.GetPrefab("BRV_NeutralVikingT4"), __instance.transform.position + vector, __instance.transform.rotation).GetComponent<Humanoid>();
-				component4.SetHealth(component4.GetMaxHealth() / 3f);
+				Humanoid humanoid = Object.Instantiate(ZNetScene.instance.GetPrefab("BRV_NeutralVikingT4"), __instance.transform.position + spawnOffset, __instance.transform.rotation).GetComponent<Humanoid>();
+				humanoid.SetHealth(humanoid.GetMaxHealth() / 3f);
 			}
 		}
 		else if (__instance.gameObject.name.Replace("(Clone)", "").EndsWith("VikingT5") && __instance.m_lastHit != null && __instance.m_lastHit.GetAttacker() == Player.m_localPlayer)
 		{
 			if (Random.Range(1, 100) <= Functions.ConfigData._renegadeT5NeutralChance.Value)
 			{
-				Humanoid component5 = Object.Instantiate(ZNetScene.instance.GetPrefab("BRV_NeutralVikingT5"), __instance.transform.position + vector, __instance.transform.rotation).GetComponent<Humanoid>();
-				component5.SetHealth(component5.GetMaxHealth() / 3f);
+				Humanoid humanoid = Object.Instantiate(ZNetScene.instance.GetPrefab("BRV_NeutralVikingT5"), __instance.transform.position + spawnOffset, __instance.transform.rotation).GetComponent<Humanoid>();
+				humanoid.SetHealth(humanoid.GetMaxHealth() / 3f);
 			}
 		}
 		else if (__instance.gameObject.name.Replace("(Clone)", "").EndsWith("VikingT6Magic") && __instance.m_lastHit != null && __instance.m_lastHit.GetAttacker() == Player.m_localPlayer)
 		{
 			if (Random.Range(1, 100) <= Functions.ConfigData._renegadeT6MagicNeutralChance.Value)
 			{
-				Humanoid component6 = Object.Instantiate(ZNetScene.instance.GetPrefab("BRV_NeutralVikingT6Magic"), __instance.transform.position + vector, __instance.transform.rotation).GetComponent<Humanoid>();
-				component6.SetHealth(component6.GetMaxHealth() / 3f);
+				Humanoid humanoid = Object.Instantiate(ZNetScene.instance.GetPrefab("BRV_NeutralVikingT6Magic"), __instance.transform.position + spawnOffset, __instance.transform.rotation).GetComponent<Humanoid>();
+				humanoid.SetHealth(humanoid.GetMaxHealth() / 3f);
 			}
 		}
 		else if (__instance.gameObject.name.Replace("(Clone)", "").EndsWith("VikingT6Melee") && __instance.m_lastHit != null && __instance.m_lastHit.GetAttacker() == Player.m_localPlayer)
 		{
 			if (Random.Range(1, 100) <= Functions.ConfigData._renegadeT6MeleeNeutralChance.Value)
 			{
-				Humanoid component7 = Object.Instantiate(ZNetScene.instance.GetPrefab("BRV_NeutralVikingT6Melee"), __instance.transform.position + vector, __instance.transform.rotation).GetComponent<Humanoid>();
-				component7.SetHealth(component7.GetMaxHealth() / 3f);
+				Humanoid humanoid = Object.Instantiate(ZNetScene.instance.GetPrefab("BRV_NeutralVikingT6Melee"), __instance.transform.position + spawnOffset, __instance.transform.rotation).GetComponent<Humanoid>();
+				humanoid.SetHealth(humanoid.GetMaxHealth() / 3f);
 			}
 		}
 		else if (__instance.gameObject.name.Replace("(Clone)", "").EndsWith("VikingT7Melee") && __instance.m_lastHit != null && __instance.m_lastHit.GetAttacker() == Player.m_localPlayer)
 		{
 			if (Random.Range(1, 100) <= Functions.ConfigData._renegadeT7MeleeNeutralChance.Value)
 			{
-				Humanoid component8 = Object.Instantiate(ZNetScene.instance.GetPrefab("BRV_NeutralVikingT7Melee"), __instance.transform.position + vector, __instance.transform.rotation).GetComponent<Humanoid>();
-				component8.SetHealth(component8.GetMaxHealth() / 3f);
+				Humanoid humanoid = Object.Instantiate(ZNetScene.instance.GetPrefab("BRV_NeutralVikingT7Melee"), __instance.transform.position + spawnOffset, __instance.transform.rotation).GetComponent<Humanoid>();
+				humanoid.SetHealth(humanoid.GetMaxHealth() / 3f);
 			}
 		}
 		else if (__instance.gameObject.name.Replace("(Clone)", "").EndsWith("VikingT7Magic") && __instance.m_lastHit != null && __instance.m_lastHit.GetAttacker() == Player.m_localPlayer && Random.Range(1, 100) <= Functions.ConfigData._renegadeT7MagicNeutralChance.Value)
 		{
-			Humanoid component9 = Object.Instantiate(ZNetScene.instance.GetPrefab("BRV_NeutralVikingT7Magic"), __instance.transform.position + vector, __instance.transform.rotation).GetComponent<Humanoid>();
-			component9.SetHealth(component9.GetMaxHealth() / 3f);
+			Humanoid humanoid = Object.Instantiate(ZNetScene.instance.GetPrefab("BRV_NeutralVikingT7Magic"), __instance.transform.position + spawnOffset, __instance.transform.rotation).GetComponent<Humanoid>();
+			humanoid.SetHealth(humanoid.GetMaxHealth() / 3f);
 		}
 	}
 }

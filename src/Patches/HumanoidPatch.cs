@@ -30,27 +30,27 @@ public class HumanoidPatch
 		{
 			return true;
 		}
-		Tameable component = hoverObject.GetComponent<Tameable>();
+		Tameable tameable = hoverObject.GetComponent<Tameable>();
 		// An empty custom name falls back to the character's base name for the messages.
-		string text = ((component?.GetText() == "") ? component.m_character.m_name : component.GetText());
+		string displayName = ((tameable?.GetText() == "") ? tameable.m_character.m_name : tameable.GetText());
 		if (item.m_shared.m_itemType == ItemDrop.ItemData.ItemType.Consumable)
 		{
 			// Feeding goes through the tameable's consume callback and removes exactly one item
 			// from the stack.
-			if (component != null && component.IsHungry())
+			if (tameable != null && tameable.IsHungry())
 			{
 				__instance.DoInteractAnimation(hoverObject);
 				monsterAI.m_onConsumedItem(item.m_dropPrefab.GetComponent<ItemDrop>());
-				Humanoid component2 = hoverObject.GetComponent<Humanoid>();
-				component2.m_consumeItemEffects.Create(component2.transform.position, Quaternion.identity);
+				Humanoid humanoid = hoverObject.GetComponent<Humanoid>();
+				humanoid.m_consumeItemEffects.Create(humanoid.transform.position, Quaternion.identity);
 				hoverObject.GetComponentInChildren<Animator>().SetTrigger("consume");
 				inventory.RemoveOneItem(item);
-				__instance.Message(MessageHud.MessageType.Center, text + " is very happy.");
+				__instance.Message(MessageHud.MessageType.Center, displayName + " is very happy.");
 				return false;
 			}
-			if (!component.IsHungry())
+			if (!tameable.IsHungry())
 			{
-				__instance.Message(MessageHud.MessageType.Center, text + " is not yet hungry.");
+				__instance.Message(MessageHud.MessageType.Center, displayName + " is not yet hungry.");
 				return false;
 			}
 			// Consumables are always swallowed here, so a refused food never falls through to the
@@ -60,16 +60,16 @@ public class HumanoidPatch
 		// Healing items are matched by prefab-name prefix and restore a flat 50 health per use.
 		if (item.m_shared.m_itemType == ItemDrop.ItemData.ItemType.Material && item.m_dropPrefab.name.StartsWith("BRV_Healing"))
 		{
-			if (component != null)
+			if (tameable != null)
 			{
 				__instance.DoInteractAnimation(hoverObject);
 				monsterAI.m_onConsumedItem(item.m_dropPrefab.GetComponent<ItemDrop>());
-				Humanoid component3 = hoverObject.GetComponent<Humanoid>();
-				component3.m_consumeItemEffects.Create(component3.transform.position, Quaternion.identity);
+				Humanoid humanoid = hoverObject.GetComponent<Humanoid>();
+				humanoid.m_consumeItemEffects.Create(humanoid.transform.position, Quaternion.identity);
 				hoverObject.GetComponentInChildren<Animator>().SetTrigger("consume");
-				component3.Heal(50f);
+				humanoid.Heal(50f);
 				inventory.RemoveOneItem(item);
-				__instance.Message(MessageHud.MessageType.Center, text + " restored some health.");
+				__instance.Message(MessageHud.MessageType.Center, displayName + " restored some health.");
 			}
 			return false;
 		}

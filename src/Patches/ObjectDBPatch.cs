@@ -12,7 +12,7 @@ public  class ObjectDBPatch
 	public static void Awake_Postfix(ObjectDB __instance)
 	{
 		// Runs only in the world scene, because the item database is incomplete in the menu.
-		if (SceneManager.GetActiveScene().name == "main" && !(__instance == null))
+		if (SceneManager.GetActiveScene().name == "main" && __instance != null)
 		{
 			SetupEquipments.Init(__instance);
 			// Refreshes lookups so the newly added gear can be found by name.
@@ -25,7 +25,7 @@ public  class ObjectDBPatch
 	[HarmonyPatch(typeof(ObjectDB), "CopyOtherDB")]
 	public static void CopyOtherDB_Postfix(ObjectDB __instance)
 	{
-		if (SceneManager.GetActiveScene().name == "main" && !(__instance == null))
+		if (SceneManager.GetActiveScene().name == "main" && __instance != null)
 		{
 			SetupEquipments.Init(__instance);
 			__instance.UpdateRegisters();

@@ -15,7 +15,7 @@ public  class PlayerPatch
 			return;
 		}
 		// Selects living tamed neutral warriors from this mod that follow this player.
-		foreach (Character item in from a in Character.GetAllCharacters().Select((Character character) => new
+		foreach (Character follower in from a in Character.GetAllCharacters().Select((Character character) => new
 			{
 				character = character,
 				tamable = character.GetComponent<Tameable>()
@@ -25,8 +25,8 @@ public  class PlayerPatch
 		{
 			// Places followers one unit ahead of the arrival point, facing the same way as the
 			// player.
-			item.transform.position = pos + __instance.transform.forward;
-			item.transform.rotation = rot;
+			follower.transform.position = pos + __instance.transform.forward;
+			follower.transform.rotation = rot;
 		}
 	}
 }

@@ -14,7 +14,7 @@ public  class ZNetScenePatch
 	public static void Postfix(ZNetScene __instance)
 	{
 		// Skips a scene with no prefabs, since every Init below clones existing prefabs.
-		if (!(__instance == null) && __instance.m_prefabs != null && __instance.m_prefabs.Count > 0)
+		if (__instance != null && __instance.m_prefabs != null && __instance.m_prefabs.Count > 0)
 		{
 			// The container for cloned prefabs must exist before any clone is made.
 			Plugin.PrefabContainerInit();

@@ -212,10 +212,10 @@ public static class Helper
 		Traverse traverseInstance = Traverse.Create(monsterAI);
 		// Zeroing the last path time makes MoveTo recompute its path immediately.
 		traverseInstance.Field("m_lastFindPathTime").SetValue(0);
-		bool flag1 = traverseInstance.Method("MoveTo", 0.05f, position, 2f, false).GetValue<bool>();
+		bool arrived = traverseInstance.Method("MoveTo", 0.05f, position, 2f, false).GetValue<bool>();
 		// Eats only once it has arrived within 2 m and the chest is within 2 m vertically.
-		if (!(flag1 &&
-		      (double)Mathf.Abs(container.transform.position.y - monsterAI.transform.position.y) <= 2.0))
+		if (!(arrived &&
+		      Mathf.Abs(container.transform.position.y - monsterAI.transform.position.y) <= 2f))
 			return;
 		traverseInstance.Method("LookAt", container.transform.position).GetValue();
 		// Also requires facing the chest within 90°.
