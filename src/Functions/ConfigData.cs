@@ -605,7 +605,7 @@ namespace RenegadeVikings.Functions
         #endregion
         #region OverlordT6S
         /// <summary>
-        /// OverlordT6S has the spawn and level entries but no drop entries.
+        /// OverlordT6S has the spawn and level entries here; its drop entries follow.
         /// </summary>
         public static ConfigEntry<bool> _overlordT6SEnable;
         public static ConfigEntry<Heightmap.Biome> _overlordT6SBiome;
@@ -633,17 +633,16 @@ namespace RenegadeVikings.Functions
         public static ConfigEntry<float> _overlordT6SOverrideLevelUpChance;
         public static ConfigEntry<float> _overlordT6SLevelUpMinCenterDistance;
         #endregion
-        #region OverlordT7
+        #region OverlordT6S drops
         /// <summary>
-        /// OverlordT7 holds only drop strings. There are no enable, spawn or level entries for it
-        /// here, and no OverlordT7 health entry below.
+        /// The summoner's drop strings. Its health is in Levels and Health below.
         /// </summary>
-        public static ConfigEntry<string> _overlordT7CDrop1;
-        public static ConfigEntry<string> _overlordT7CDrop2;
-        public static ConfigEntry<string> _overlordT7CDrop3;
-        public static ConfigEntry<string> _overlordT7CDrop4;
-        public static ConfigEntry<string> _overlordT7CDrop5;
-        public static ConfigEntry<string> _overlordT7CDrop6;
+        public static ConfigEntry<string> _overlordT6SCDrop1;
+        public static ConfigEntry<string> _overlordT6SCDrop2;
+        public static ConfigEntry<string> _overlordT6SCDrop3;
+        public static ConfigEntry<string> _overlordT6SCDrop4;
+        public static ConfigEntry<string> _overlordT6SCDrop5;
+        public static ConfigEntry<string> _overlordT6SCDrop6;
         #endregion
         #region Levels and Health
         //Neutrals:

@@ -718,8 +718,7 @@ public static class ConfigSetup
 
 	/// <summary>
 	/// The Mistlands summoner variant. It uses the same global key as OverlordT6, so both unlock
-	/// together. Its loot entries are bound under its own section but are stored in the
-	/// _overlordT7CDrop fields.
+	/// together. Its loot entries are bound under its own section.
 	/// </summary>
 	private static void OverlordT6Summoner()
 	{
@@ -749,14 +748,12 @@ public static class ConfigSetup
 		ConfigData._overlordT6SMinLevel = Plugin._instance.config(_overlordT6SSect, "Min Level", 1, new ConfigDescription(_levelDesc));
 		ConfigData._overlordT6SLevelUpMinCenterDistance = Plugin._instance.config(_overlordT6SSect, "LevelUp Min Center Distance", 800f, new ConfigDescription(_levelDesc));
 		ConfigData._overlordT6SOverrideLevelUpChance = Plugin._instance.config(_overlordT6SSect, "Override LevelUp Chance", -1f, new ConfigDescription(_levelDesc));
-		// Stored in _overlordT7CDrop1 to 6, not in a field named after T6S. Code reading the
-		// summoner's loot must read those fields.
-		ConfigData._overlordT7CDrop1 = Plugin._instance.config2(_overlordT6SSect, "Loot Drop 1", "Coins:45:50:1:false:true:false", _dropDescription);
-		ConfigData._overlordT7CDrop2 = Plugin._instance.config2(_overlordT6SSect, "Loot Drop 2", "Amber:12:12:0.1:false:true:false", _dropDescription);
-		ConfigData._overlordT7CDrop3 = Plugin._instance.config2(_overlordT6SSect, "Loot Drop 3", "AmberPearl:12:12:0.1:false:true:false", _dropDescription);
-		ConfigData._overlordT7CDrop4 = Plugin._instance.config2(_overlordT6SSect, "Loot Drop 4", "Ruby:12:12:0.1:false:true:false", _dropDescription);
-		ConfigData._overlordT7CDrop5 = Plugin._instance.config2(_overlordT6SSect, "Loot Drop 5", "SilverNecklace:12:12:0.1:false:true:false", _dropDescription);
-		ConfigData._overlordT7CDrop6 = Plugin._instance.config2(_overlordT6SSect, "Loot Drop 6", "BlackCore:15:15:1:false:true:true", _dropDescription);
+		ConfigData._overlordT6SCDrop1 = Plugin._instance.config2(_overlordT6SSect, "Loot Drop 1", "Coins:45:50:1:false:true:false", _dropDescription);
+		ConfigData._overlordT6SCDrop2 = Plugin._instance.config2(_overlordT6SSect, "Loot Drop 2", "Amber:12:12:0.1:false:true:false", _dropDescription);
+		ConfigData._overlordT6SCDrop3 = Plugin._instance.config2(_overlordT6SSect, "Loot Drop 3", "AmberPearl:12:12:0.1:false:true:false", _dropDescription);
+		ConfigData._overlordT6SCDrop4 = Plugin._instance.config2(_overlordT6SSect, "Loot Drop 4", "Ruby:12:12:0.1:false:true:false", _dropDescription);
+		ConfigData._overlordT6SCDrop5 = Plugin._instance.config2(_overlordT6SSect, "Loot Drop 5", "SilverNecklace:12:12:0.1:false:true:false", _dropDescription);
+		ConfigData._overlordT6SCDrop6 = Plugin._instance.config2(_overlordT6SSect, "Loot Drop 6", "BlackCore:15:15:1:false:true:true", _dropDescription);
 	}
 
 	/// <summary>

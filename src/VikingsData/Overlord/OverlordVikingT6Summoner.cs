@@ -256,7 +256,7 @@ namespace RenegadeVikings.VikingsData.Overlord
 
         private static void SetupDropList(CharacterDrop characterDrop, ZNetScene zNetScene)
         {
-            Helper.SetOverlordDropList(characterDrop, zNetScene, ConfigData._overlordT7CDrop1.Value, ConfigData._overlordT7CDrop2.Value, ConfigData._overlordT7CDrop3.Value, ConfigData._overlordT7CDrop4.Value, ConfigData._overlordT7CDrop5.Value, ConfigData._overlordT7CDrop6.Value);
+            Helper.SetOverlordDropList(characterDrop, zNetScene, ConfigData._overlordT6SCDrop1.Value, ConfigData._overlordT6SCDrop2.Value, ConfigData._overlordT6SCDrop3.Value, ConfigData._overlordT6SCDrop4.Value, ConfigData._overlordT6SCDrop5.Value, ConfigData._overlordT6SCDrop6.Value);
         }
     }
 }
