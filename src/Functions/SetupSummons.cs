@@ -53,9 +53,9 @@ namespace RenegadeVikings.Functions
             Plugin._summonedBats = zNetScene.GetPrefab("Bat").Clone("BRV_BatEnemy");
             Plugin._summonedBats.transform.SetParent(Plugin._PrefabContainer.transform, false);
 
-            // This cast assumes the bat prefab has a Humanoid. If it does not, the line throws a
+            // This assumes the bat prefab has a Humanoid. If it does not, the next line throws a
             // NullReferenceException.
-            Character newBatsPrefab = (Character)Plugin._summonedBats.GetComponent<Humanoid>();
+            Character newBatsPrefab = Plugin._summonedBats.GetComponent<Humanoid>();
             newBatsPrefab.m_name = "$brv_summoned_bat";
             newBatsPrefab.m_faction = Character.Faction.Demon;
             // Clearing the global key stops kills of these bats from setting the key the original

@@ -40,12 +40,12 @@ public static class SpawnerSetup
     // entries in m_spawners came from here, and every call would stack another 18 on top of the
     // old ones. Entries that other code put into m_spawners stay in place, because only tracked
     // entries are removed. On the first call the list is empty and this loop does nothing.
-    foreach (SpawnSystem.SpawnData trammelsEntries in _vikingSpawnList)
+    foreach (SpawnSystem.SpawnData vikingSpawn in _vikingSpawnList)
     {
       // Remove takes out only the first match. When there is no match it returns false without
       // throwing, for example when the previous call added its entries to a different instance's
       // list.
-      spawnSystem.m_spawners.Remove(trammelsEntries);
+      spawnSystem.m_spawners.Remove(vikingSpawn);
     }
 
     // From here until the loop at the end, the list is empty and the old entries are already out
@@ -59,7 +59,7 @@ public static class SpawnerSetup
     // GroupSizeMax of 2 reaches the spawn system unchanged. The prefab is looked up again on every
     // call, and the entry is added whatever the lookup returns. An entry whose Enable setting is
     // false is still built and added; m_enabled alone carries the switch.
-    SpawnSystem.SpawnData nightVikings = new()
+    SpawnSystem.SpawnData neutralVikings = new()
     {
       m_name = "NeutralVikings",
       m_enabled = ConfigData._neutralEnable.Value,
@@ -160,7 +160,7 @@ public static class SpawnerSetup
       m_levelUpMinCenterDistance = ConfigData._renegadeT1LevelUpMinCenterDistance.Value
     };
 
-    SpawnSystem.SpawnData OverlordT1 = new()
+    SpawnSystem.SpawnData overlordT1 = new()
     {
       m_name = "OverlordVikingT1",
       m_enabled = ConfigData._overlordT1Enable.Value,
@@ -222,7 +222,7 @@ public static class SpawnerSetup
       m_levelUpMinCenterDistance = ConfigData._renegadeT2LevelUpMinCenterDistance.Value
     };
 
-    SpawnSystem.SpawnData OverlordT2 = new()
+    SpawnSystem.SpawnData overlordT2 = new()
     {
       m_name = "OverlordVikingT2",
       m_enabled = ConfigData._overlordT2Enable.Value,
@@ -284,7 +284,7 @@ public static class SpawnerSetup
       m_levelUpMinCenterDistance = ConfigData._renegadeT3LevelUpMinCenterDistance.Value
     };
 
-    SpawnSystem.SpawnData OverlordT3 = new()
+    SpawnSystem.SpawnData overlordT3 = new()
     {
       m_name = "OverlordVikingT3",
       m_enabled = ConfigData._overlordT3Enable.Value,
@@ -346,7 +346,7 @@ public static class SpawnerSetup
       m_levelUpMinCenterDistance = ConfigData._renegadeT4LevelUpMinCenterDistance.Value
     };
 
-    SpawnSystem.SpawnData OverlordT4 = new()
+    SpawnSystem.SpawnData overlordT4 = new()
     {
       m_name = "OverlordVikingT4",
       m_enabled = ConfigData._overlordT4Enable.Value,
@@ -408,7 +408,7 @@ public static class SpawnerSetup
       m_levelUpMinCenterDistance = ConfigData._renegadeT5LevelUpMinCenterDistance.Value
     };
 
-    SpawnSystem.SpawnData OverlordT5 = new()
+    SpawnSystem.SpawnData overlordT5 = new()
     {
       m_name = "OverlordVikingT5",
       m_enabled = ConfigData._overlordT5Enable.Value,
@@ -503,7 +503,7 @@ public static class SpawnerSetup
       m_levelUpMinCenterDistance = ConfigData._renegadeT6MagicLevelUpMinCenterDistance.Value
     };
 
-    SpawnSystem.SpawnData OverlordT6 = new()
+    SpawnSystem.SpawnData overlordT6 = new()
     {
       m_name = "OverlordVikingT6",
       m_enabled = ConfigData._overlordT6Enable.Value,
@@ -534,7 +534,7 @@ public static class SpawnerSetup
       m_levelUpMinCenterDistance = ConfigData._overlordT6LevelUpMinCenterDistance.Value
     };
 
-    SpawnSystem.SpawnData OverlordT6S = new()
+    SpawnSystem.SpawnData overlordT6S = new()
     {
       m_name = "OverlordVikingT6Summoner",
       m_enabled = ConfigData._overlordT6SEnable.Value,
@@ -631,35 +631,35 @@ public static class SpawnerSetup
     // The trailing numbers are each entry's index in _vikingSpawnList after this run, 0 for the
     // neutral entry through 17 for the last T7 entry. This class only walks the list in loops, so
     // the order here decides the order in which entries are appended to m_spawners.
-    _vikingSpawnList.Add(nightVikings);//0
+    _vikingSpawnList.Add(neutralVikings);//0
     _vikingSpawnList.Add(trader);//1
     _vikingSpawnList.Add(renegadeT1);//2
-    _vikingSpawnList.Add(OverlordT1);//3
+    _vikingSpawnList.Add(overlordT1);//3
     _vikingSpawnList.Add(renegadeT2);//4
-    _vikingSpawnList.Add(OverlordT2);//5
+    _vikingSpawnList.Add(overlordT2);//5
     _vikingSpawnList.Add(renegadeT3);//6
-    _vikingSpawnList.Add(OverlordT3);//7
+    _vikingSpawnList.Add(overlordT3);//7
     _vikingSpawnList.Add(renegadeT4);//8
-    _vikingSpawnList.Add(OverlordT4);//9
+    _vikingSpawnList.Add(overlordT4);//9
     _vikingSpawnList.Add(renegadeT5);//10
-    _vikingSpawnList.Add(OverlordT5);//11
+    _vikingSpawnList.Add(overlordT5);//11
     // T6 Magic is added before T6 Melee, the reverse of the order they are built in, so index 12
     // is Magic and 13 is Melee.
     _vikingSpawnList.Add(renegadeT6Magic);//12
     _vikingSpawnList.Add(renegadeT6Melee);//13
-    _vikingSpawnList.Add(OverlordT6);//14
-    _vikingSpawnList.Add(OverlordT6S);//15
+    _vikingSpawnList.Add(overlordT6);//14
+    _vikingSpawnList.Add(overlordT6S);//15
     _vikingSpawnList.Add(renegadeT7Melee);//16
     _vikingSpawnList.Add(renegadeT7Magic);//17
 
     // Adding only after the whole set is built and stored means m_spawners gets either the full
     // new set or, if building failed earlier, none of it. Entries are appended after whatever the
     // list already holds.
-    foreach (SpawnSystem.SpawnData trammelsEntries in _vikingSpawnList)
+    foreach (SpawnSystem.SpawnData vikingSpawn in _vikingSpawnList)
     {
       // The next call's Remove loop matches against what is added here, so these entries must not
       // be swapped out in either list between calls.
-      spawnSystem.m_spawners.Add(trammelsEntries);
+      spawnSystem.m_spawners.Add(vikingSpawn);
     }
   }
 }

@@ -12,27 +12,27 @@ namespace RenegadeVikings.VikingsData
         {
             // Builds the neutral viking prefab by cloning the player prefab, so it keeps the
             // player model, network view and sync components that are reconfigured below.
-            var beard = Helper.Clone(zNetScene.GetPrefab("Player"), "BLV_NeutralVikings");
+            var prefab = Helper.Clone(zNetScene.GetPrefab("Player"), "BLV_NeutralVikings");
             // Parenting to the plugin's prefab container keeps the clone as a template object
             // rather than a live scene object; the false argument keeps its local transform values
             // as they are.
-            beard.transform.SetParent(Plugin._PrefabContainer.transform, false);
+            prefab.transform.SetParent(Plugin._PrefabContainer.transform, false);
         
             // The player-only components are stripped before Humanoid and MonsterAI are added, so
             // the clone is driven by AI rather than by player input or player skills.
-            Helper.RemoveComponent(beard, typeof(PlayerController));
-            Helper.RemoveComponent(beard, typeof(Player));
-            Helper.RemoveComponent(beard, typeof(Talker));
-            Helper.RemoveComponent(beard, typeof(Skills));
+            Helper.RemoveComponent(prefab, typeof(PlayerController));
+            Helper.RemoveComponent(prefab, typeof(Player));
+            Helper.RemoveComponent(prefab, typeof(Talker));
+            Helper.RemoveComponent(prefab, typeof(Skills));
 
             // The humanoid reference is kept because SetupNpcTalk later copies its name for the
             // speech bubble.
-            var humanoid = beard.AddComponent<Humanoid>();
+            var humanoid = prefab.AddComponent<Humanoid>();
             SetHumanoid(humanoid, zNetScene);
 
-            SetMonsterAI(beard.AddComponent<MonsterAI>(), zNetScene);
+            SetMonsterAI(prefab.AddComponent<MonsterAI>(), zNetScene);
 
-            var nview = beard.GetComponent<ZNetView>();
+            var nview = prefab.GetComponent<ZNetView>();
             // Persistent keeps the viking saved in the world, which a tamed, fed creature needs
             // between sessions.
             nview.m_persistent = true;
@@ -40,7 +40,7 @@ namespace RenegadeVikings.VikingsData
             nview.m_type = ZDO.ObjectType.Default;
             nview.m_syncInitialScale = false;
 
-            var zsync = beard.GetComponent<ZSyncTransform>();
+            var zsync = prefab.GetComponent<ZSyncTransform>();
             zsync.m_syncPosition = true;
             zsync.m_syncRotation = true;
             zsync.m_syncScale = false;
@@ -49,23 +49,23 @@ namespace RenegadeVikings.VikingsData
             zsync.m_syncBodyVelocity = false;
             zsync.m_characterParentSync = false;
 
-            beard.GetComponent<ZSyncAnimation>().m_smoothCharacterSpeeds = true;
+            prefab.GetComponent<ZSyncAnimation>().m_smoothCharacterSpeeds = true;
 
             // RenegadeSetup is added before Tameable, so any component order it relies on stays as
             // shown here.
-            beard.AddComponent<RenegadeSetup>();
+            prefab.AddComponent<RenegadeSetup>();
 
-            SetupTameable(beard.AddComponent<Tameable>(), zNetScene);
+            SetupTameable(prefab.AddComponent<Tameable>(), zNetScene);
 
             // Random lines are given to NpcTalk after SetHumanoid has run, so the name it copies
             // is whatever SetHumanoid left in place.
-            SetupNpcTalk(beard.AddComponent<NpcTalk>(), humanoid);
+            SetupNpcTalk(prefab.AddComponent<NpcTalk>(), humanoid);
 
-            beard.AddComponent<TamedFix>();
+            prefab.AddComponent<TamedFix>();
 
             // A single "idle" parameter is picked from 5 integer values every 3 seconds to vary
             // the standing pose.
-            beard.AddComponent<RandomAnimation>().m_values = new List<RandomAnimation.RandomValue>
+            prefab.AddComponent<RandomAnimation>().m_values = new List<RandomAnimation.RandomValue>
             {
                 new()
                 {
@@ -77,11 +77,11 @@ namespace RenegadeVikings.VikingsData
                 },
             };
 
-            beard.AddComponent<EquipmentAdjustment>();
+            prefab.AddComponent<EquipmentAdjustment>();
 
             // Registration comes last, after every component is configured, so the registered
             // prefab is complete.
-            Helper.AddClonedObject(zNetScene, beard, true);
+            Helper.AddClonedObject(zNetScene, prefab, true);
         }
 
         /// <summary>

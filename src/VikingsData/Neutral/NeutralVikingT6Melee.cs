@@ -299,7 +299,7 @@ public static class NeutralVikingT6Melee
 	{
 		// There are ten localisation tokens. They are shared with the magic variant, so changing
 		// them here does not change that list.
-		List<string> randomGreetings = new List<string>
+		List<string> randomTalk = new List<string>
 		{
 			"$blv_neutralrandomtalk1", "$blv_neutralrandomtalk2", "$blv_neutralrandomtalk3", "$blv_neutralrandomtalk4", "$blv_neutralrandomtalk5", "$blv_neutralrandomtalk6", "$blv_neutralrandomtalk7", "$blv_neutralrandomtalk8", "$blv_neutralrandomtalk9",
 			"$blv_neutralrandomtalk10"
@@ -314,6 +314,6 @@ public static class NeutralVikingT6Melee
 		npcTalk.m_hideDialogDelay = 9f;
 		npcTalk.m_randomTalkInterval = 30f;
 		npcTalk.m_randomTalkChance = 0.75f;
-		npcTalk.m_randomTalk = randomGreetings;
+		npcTalk.m_randomTalk = randomTalk;
 	}
 }

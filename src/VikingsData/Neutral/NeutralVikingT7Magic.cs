@@ -320,7 +320,7 @@ public static class NeutralVikingT7Magic
 	private static void SetupNpcTalk(NpcTalk npcTalk, Character character)
 	{
 		// These are the same ten random-talk tokens the melee variant uses.
-		List<string> randomGreetings = new List<string>
+		List<string> randomTalk = new List<string>
 		{
 			"$blv_neutralrandomtalk1", "$blv_neutralrandomtalk2", "$blv_neutralrandomtalk3", "$blv_neutralrandomtalk4", "$blv_neutralrandomtalk5", "$blv_neutralrandomtalk6", "$blv_neutralrandomtalk7", "$blv_neutralrandomtalk8", "$blv_neutralrandomtalk9",
 			"$blv_neutralrandomtalk10"
@@ -336,6 +336,6 @@ public static class NeutralVikingT7Magic
 		npcTalk.m_hideDialogDelay = 9f;
 		npcTalk.m_randomTalkInterval = 30f;
 		npcTalk.m_randomTalkChance = 0.75f;
-		npcTalk.m_randomTalk = randomGreetings;
+		npcTalk.m_randomTalk = randomTalk;
 	}
 }

@@ -50,7 +50,7 @@ namespace RenegadeVikings.VikingsData.Neutral
 				zSyncTransform.m_characterParentSync = false;
 				ZSyncAnimation zSyncAnimation = gameObject.GetComponent<ZSyncAnimation>();
 				zSyncAnimation.m_smoothCharacterSpeeds = true;
-				RenegadeSetup renegadeSetup = gameObject.AddComponent<RenegadeSetup>();
+				gameObject.AddComponent<RenegadeSetup>();
 				
 				//Tameable
 				Tameable tameable = gameObject.AddComponent<Tameable>();
@@ -62,7 +62,7 @@ namespace RenegadeVikings.VikingsData.Neutral
 				SetupNpcTalk(npcTalk, humanoid);
 				//Ennd
 
-				TamedFix tamedFix = gameObject.AddComponent<TamedFix>();
+				gameObject.AddComponent<TamedFix>();
 
 				//Random animation stuff
 				RandomAnimation randomAnimation = gameObject.AddComponent<RandomAnimation>();
@@ -78,7 +78,7 @@ namespace RenegadeVikings.VikingsData.Neutral
 						m_floatTransition = 1f
 					}
 				};
-				EquipmentAdjustment equipmentAdjustment = gameObject.AddComponent<EquipmentAdjustment>();
+				gameObject.AddComponent<EquipmentAdjustment>();
 				// Registered last, after every component is configured. AddClonedObject overwrites
 				// by default, so any earlier prefab with this name is replaced.
 				zNetScene.AddClonedObject(gameObject);
