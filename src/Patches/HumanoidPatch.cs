@@ -26,7 +26,7 @@ public class HumanoidPatch
 		MonsterAI monsterAI;
 		// Falls back to normal item use unless the player hovers a neutral warrior from this mod,
 		// outside the inventory screen, that accepts the item.
-		if ((hoverObject ? hoverObject.GetComponentInParent<Hoverable>() : null) == null | fromInventoryGui || (monsterAI = hoverObject.GetComponent<MonsterAI>()) == null || (!hoverObject.gameObject.name.StartsWith("BLV_Neutral") && !hoverObject.gameObject.name.StartsWith("BRV_Neutral")) || !monsterAI.CanConsume(item))
+		if ((hoverObject ? hoverObject.GetComponentInParent<Hoverable>() : null) == null || fromInventoryGui || (monsterAI = hoverObject.GetComponent<MonsterAI>()) == null || (!hoverObject.gameObject.name.StartsWith("BLV_Neutral") && !hoverObject.gameObject.name.StartsWith("BRV_Neutral")) || !monsterAI.CanConsume(item))
 		{
 			return true;
 		}

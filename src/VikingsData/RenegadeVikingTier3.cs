@@ -241,7 +241,7 @@ namespace RenegadeVikings.VikingsData
                     m_prefab = zNetScene.GetPrefab("Amber"),
                     m_amountMin = 1,
                     m_amountMax = 1,
-                    m_chance = 00.10f,
+                    m_chance = 0.1f,
                     m_onePerPlayer = false,
                     m_levelMultiplier = true,
                     m_dontScale = false
@@ -251,7 +251,7 @@ namespace RenegadeVikings.VikingsData
                     m_prefab = zNetScene.GetPrefab("AmberPearl"),
                     m_amountMin = 1,
                     m_amountMax = 1,
-                    m_chance = 00.10f,
+                    m_chance = 0.1f,
                     m_onePerPlayer = false,
                     m_levelMultiplier = true,
                     m_dontScale = false
@@ -261,7 +261,7 @@ namespace RenegadeVikings.VikingsData
                     m_prefab = zNetScene.GetPrefab("Ruby"),
                     m_amountMin = 1,
                     m_amountMax = 1,
-                    m_chance = 00.10f,
+                    m_chance = 0.1f,
                     m_onePerPlayer = false,
                     m_levelMultiplier = true,
                     m_dontScale = false
@@ -271,7 +271,7 @@ namespace RenegadeVikings.VikingsData
                     m_prefab = zNetScene.GetPrefab("SilverNecklace"),
                     m_amountMin = 1,
                     m_amountMax = 1,
-                    m_chance = 00.10f,
+                    m_chance = 0.1f,
                     m_onePerPlayer = false,
                     m_levelMultiplier = true,
                     m_dontScale = false

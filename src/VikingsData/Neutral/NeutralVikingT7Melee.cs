@@ -108,7 +108,7 @@ namespace RenegadeVikings.VikingsData.Neutral
 			humanoid.m_swimAcceleration = 0.05f;
 			humanoid.m_groundTilt = Character.GroundTiltType.Visual;
 			humanoid.m_groundTiltSpeed = 50f;
-			humanoid.m_eye = Utils.FindChild(humanoid.gameObject.transform, "EyePos", 0);
+			humanoid.m_eye = Utils.FindChild(humanoid.gameObject.transform, "EyePos", Utils.IterativeSearchType.DepthFirst);
 			humanoid.m_hitEffects.m_effectPrefabs = new EffectList.EffectData[]
 			{
 				new EffectList.EffectData
