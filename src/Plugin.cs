@@ -106,7 +106,7 @@ namespace RenegadeVikings
 		public ConfigEntry<T> config<T>(string group, string name, T defValue, ConfigDescription description) =>
 			Config.Bind(group, name, defValue, description);
 
-		public ConfigEntry<T> config2<T>(string group, string name, T defValue, string description) =>
+		public ConfigEntry<T> config<T>(string group, string name, T defValue, string description) =>
 			Config.Bind(group, name, defValue, new ConfigDescription(description));
 
 		/// <summary>Makes the inactive container that keeps cloned prefabs out of the scene, once.</summary>

@@ -166,16 +166,16 @@ public static class ConfigSetup
 		ConfigData._renegadeT1MinLevel = Plugin._instance.config(_renegadeT1Sect, "Min Level", 1, new ConfigDescription(_levelDesc));
 		ConfigData._renegadeT1LevelUpMinCenterDistance = Plugin._instance.config(_renegadeT1Sect, "LevelUp Min Center Distance", 800f, new ConfigDescription(_levelDesc));
 		ConfigData._renegadeT1OverrideLevelUpChance = Plugin._instance.config(_renegadeT1Sect, "Override LevelUp Chance", -1f, new ConfigDescription(_levelDesc));
-		// Loot entries are bound through config2, not config, and pass the description string
-		// directly. The format follows _dropDescription: "Coins:3:5:1:false:true:false" means
+		// Loot entries pass the description as a plain string rather than a ConfigDescription.
+		// The format follows _dropDescription: "Coins:3:5:1:false:true:false" means
 		// prefab Coins, 3 to 5 of them, chance 1, not one per player, scaled by level multiplier,
 		// dontScale false.
-		ConfigData._renegadeT1CDrop1 = Plugin._instance.config2(_renegadeT1Sect, "Loot Drop 1", "Coins:3:5:1:false:true:false", _dropDescription);
+		ConfigData._renegadeT1CDrop1 = Plugin._instance.config(_renegadeT1Sect, "Loot Drop 1", "Coins:3:5:1:false:true:false", _dropDescription);
 		// The same format with a chance of 0.1 instead of 1, so this gem entry is rarer than the
 		// coin entry.
-		ConfigData._renegadeT1CDrop2 = Plugin._instance.config2(_renegadeT1Sect, "Loot Drop 2", "Amber:1:1:0.1:false:true:false", _dropDescription);
-		ConfigData._renegadeT1CDrop3 = Plugin._instance.config2(_renegadeT1Sect, "Loot Drop 3", "AmberPearl:1:1:0.1:false:true:false", _dropDescription);
-		ConfigData._renegadeT1CDrop4 = Plugin._instance.config2(_renegadeT1Sect, "Loot Drop 4", "Ruby:1:1:0.1:false:true:false", _dropDescription);
+		ConfigData._renegadeT1CDrop2 = Plugin._instance.config(_renegadeT1Sect, "Loot Drop 2", "Amber:1:1:0.1:false:true:false", _dropDescription);
+		ConfigData._renegadeT1CDrop3 = Plugin._instance.config(_renegadeT1Sect, "Loot Drop 3", "AmberPearl:1:1:0.1:false:true:false", _dropDescription);
+		ConfigData._renegadeT1CDrop4 = Plugin._instance.config(_renegadeT1Sect, "Loot Drop 4", "Ruby:1:1:0.1:false:true:false", _dropDescription);
 		// An int percentage that BepInEx limits to the range 0 to 100. It is the chance of a
 		// tameable viking spawning when this renegade is killed.
 		ConfigData._renegadeT1NeutralChance = Plugin._instance.config(_renegadeT1Sect, "Neutral Spawn Chance", 15, new ConfigDescription(_chanceDesc, new AcceptableValueRange<int>(0, 100)));
@@ -213,10 +213,10 @@ public static class ConfigSetup
 		ConfigData._renegadeT2MinLevel = Plugin._instance.config(_renegadeT2Sect, "Min Level", 1, new ConfigDescription(_levelDesc));
 		ConfigData._renegadeT2LevelUpMinCenterDistance = Plugin._instance.config(_renegadeT2Sect, "LevelUp Min Center Distance", 800f, new ConfigDescription(_levelDesc));
 		ConfigData._renegadeT2OverrideLevelUpChance = Plugin._instance.config(_renegadeT2Sect, "Override LevelUp Chance", -1f, new ConfigDescription(_levelDesc));
-		ConfigData._renegadeT2CDrop1 = Plugin._instance.config2(_renegadeT2Sect, "Loot Drop 1", "Coins:5:7:1:false:true:false", _dropDescription);
-		ConfigData._renegadeT2CDrop2 = Plugin._instance.config2(_renegadeT2Sect, "Loot Drop 2", "Amber:1:1:0.1:false:true:false", _dropDescription);
-		ConfigData._renegadeT2CDrop3 = Plugin._instance.config2(_renegadeT2Sect, "Loot Drop 3", "AmberPearl:1:1:0.1:false:true:false", _dropDescription);
-		ConfigData._renegadeT2CDrop4 = Plugin._instance.config2(_renegadeT2Sect, "Loot Drop 4", "Ruby:1:1:0.1:false:true:false", _dropDescription);
+		ConfigData._renegadeT2CDrop1 = Plugin._instance.config(_renegadeT2Sect, "Loot Drop 1", "Coins:5:7:1:false:true:false", _dropDescription);
+		ConfigData._renegadeT2CDrop2 = Plugin._instance.config(_renegadeT2Sect, "Loot Drop 2", "Amber:1:1:0.1:false:true:false", _dropDescription);
+		ConfigData._renegadeT2CDrop3 = Plugin._instance.config(_renegadeT2Sect, "Loot Drop 3", "AmberPearl:1:1:0.1:false:true:false", _dropDescription);
+		ConfigData._renegadeT2CDrop4 = Plugin._instance.config(_renegadeT2Sect, "Loot Drop 4", "Ruby:1:1:0.1:false:true:false", _dropDescription);
 		ConfigData._renegadeT2NeutralChance = Plugin._instance.config(_renegadeT2Sect, "Neutral Spawn Chance", 15, new ConfigDescription(_chanceDesc, new AcceptableValueRange<int>(0, 100)));
 	}
 
@@ -250,10 +250,10 @@ public static class ConfigSetup
 		ConfigData._renegadeT3MinLevel = Plugin._instance.config(_renegadeT3Sect, "Min Level", 1, new ConfigDescription(_levelDesc));
 		ConfigData._renegadeT3LevelUpMinCenterDistance = Plugin._instance.config(_renegadeT3Sect, "LevelUp Min Center Distance", 800f, new ConfigDescription(_levelDesc));
 		ConfigData._renegadeT3OverrideLevelUpChance = Plugin._instance.config(_renegadeT3Sect, "Override LevelUp Chance", -1f, new ConfigDescription(_levelDesc));
-		ConfigData._renegadeT3CDrop1 = Plugin._instance.config2(_renegadeT3Sect, "Loot Drop 1", "Coins:7:10:1:false:true:false", _dropDescription);
-		ConfigData._renegadeT3CDrop2 = Plugin._instance.config2(_renegadeT3Sect, "Loot Drop 2", "Amber:1:1:0.1:false:true:false", _dropDescription);
-		ConfigData._renegadeT3CDrop3 = Plugin._instance.config2(_renegadeT3Sect, "Loot Drop 3", "AmberPearl:1:1:0.1:false:true:false", _dropDescription);
-		ConfigData._renegadeT3CDrop4 = Plugin._instance.config2(_renegadeT3Sect, "Loot Drop 4", "Ruby:1:1:0.1:false:true:false", _dropDescription);
+		ConfigData._renegadeT3CDrop1 = Plugin._instance.config(_renegadeT3Sect, "Loot Drop 1", "Coins:7:10:1:false:true:false", _dropDescription);
+		ConfigData._renegadeT3CDrop2 = Plugin._instance.config(_renegadeT3Sect, "Loot Drop 2", "Amber:1:1:0.1:false:true:false", _dropDescription);
+		ConfigData._renegadeT3CDrop3 = Plugin._instance.config(_renegadeT3Sect, "Loot Drop 3", "AmberPearl:1:1:0.1:false:true:false", _dropDescription);
+		ConfigData._renegadeT3CDrop4 = Plugin._instance.config(_renegadeT3Sect, "Loot Drop 4", "Ruby:1:1:0.1:false:true:false", _dropDescription);
 		ConfigData._renegadeT3NeutralChance = Plugin._instance.config(_renegadeT3Sect, "Neutral Spawn Chance", 15, new ConfigDescription(_chanceDesc, new AcceptableValueRange<int>(0, 100)));
 	}
 
@@ -287,10 +287,10 @@ public static class ConfigSetup
 		ConfigData._renegadeT4MinLevel = Plugin._instance.config(_renegadeT4Sect, "Min Level", 1, new ConfigDescription(_levelDesc));
 		ConfigData._renegadeT4LevelUpMinCenterDistance = Plugin._instance.config(_renegadeT4Sect, "LevelUp Min Center Distance", 800f, new ConfigDescription(_levelDesc));
 		ConfigData._renegadeT4OverrideLevelUpChance = Plugin._instance.config(_renegadeT4Sect, "Override LevelUp Chance", -1f, new ConfigDescription(_levelDesc));
-		ConfigData._renegadeT4CDrop1 = Plugin._instance.config2(_renegadeT4Sect, "Loot Drop 1", "Coins:10:13:1:false:true:false", _dropDescription);
-		ConfigData._renegadeT4CDrop2 = Plugin._instance.config2(_renegadeT4Sect, "Loot Drop 2", "Amber:1:1:0.1:false:true:false", _dropDescription);
-		ConfigData._renegadeT4CDrop3 = Plugin._instance.config2(_renegadeT4Sect, "Loot Drop 3", "AmberPearl:1:1:0.1:false:true:false", _dropDescription);
-		ConfigData._renegadeT4CDrop4 = Plugin._instance.config2(_renegadeT4Sect, "Loot Drop 4", "Ruby:1:1:0.1:false:true:false", _dropDescription);
+		ConfigData._renegadeT4CDrop1 = Plugin._instance.config(_renegadeT4Sect, "Loot Drop 1", "Coins:10:13:1:false:true:false", _dropDescription);
+		ConfigData._renegadeT4CDrop2 = Plugin._instance.config(_renegadeT4Sect, "Loot Drop 2", "Amber:1:1:0.1:false:true:false", _dropDescription);
+		ConfigData._renegadeT4CDrop3 = Plugin._instance.config(_renegadeT4Sect, "Loot Drop 3", "AmberPearl:1:1:0.1:false:true:false", _dropDescription);
+		ConfigData._renegadeT4CDrop4 = Plugin._instance.config(_renegadeT4Sect, "Loot Drop 4", "Ruby:1:1:0.1:false:true:false", _dropDescription);
 		ConfigData._renegadeT4NeutralChance = Plugin._instance.config(_renegadeT4Sect, "Neutral Spawn Chance", 15, new ConfigDescription(_chanceDesc, new AcceptableValueRange<int>(0, 100)));
 	}
 
@@ -324,10 +324,10 @@ public static class ConfigSetup
 		ConfigData._renegadeT5MinLevel = Plugin._instance.config(_renegadeT5Sect, "Min Level", 1, new ConfigDescription(_levelDesc));
 		ConfigData._renegadeT5LevelUpMinCenterDistance = Plugin._instance.config(_renegadeT5Sect, "LevelUp Min Center Distance", 800f, new ConfigDescription(_levelDesc));
 		ConfigData._renegadeT5OverrideLevelUpChance = Plugin._instance.config(_renegadeT5Sect, "Override LevelUp Chance", -1f, new ConfigDescription(_levelDesc));
-		ConfigData._renegadeT5CDrop1 = Plugin._instance.config2(_renegadeT5Sect, "Loot Drop 1", "Coins:13:17:1:false:true:false", _dropDescription);
-		ConfigData._renegadeT5CDrop2 = Plugin._instance.config2(_renegadeT5Sect, "Loot Drop 2", "Amber:1:1:0.1:false:true:false", _dropDescription);
-		ConfigData._renegadeT5CDrop3 = Plugin._instance.config2(_renegadeT5Sect, "Loot Drop 3", "AmberPearl:1:1:0.1:false:true:false", _dropDescription);
-		ConfigData._renegadeT5CDrop4 = Plugin._instance.config2(_renegadeT5Sect, "Loot Drop 4", "Ruby:1:1:0.1:false:true:false", _dropDescription);
+		ConfigData._renegadeT5CDrop1 = Plugin._instance.config(_renegadeT5Sect, "Loot Drop 1", "Coins:13:17:1:false:true:false", _dropDescription);
+		ConfigData._renegadeT5CDrop2 = Plugin._instance.config(_renegadeT5Sect, "Loot Drop 2", "Amber:1:1:0.1:false:true:false", _dropDescription);
+		ConfigData._renegadeT5CDrop3 = Plugin._instance.config(_renegadeT5Sect, "Loot Drop 3", "AmberPearl:1:1:0.1:false:true:false", _dropDescription);
+		ConfigData._renegadeT5CDrop4 = Plugin._instance.config(_renegadeT5Sect, "Loot Drop 4", "Ruby:1:1:0.1:false:true:false", _dropDescription);
 		ConfigData._renegadeT5NeutralChance = Plugin._instance.config(_renegadeT5Sect, "Neutral Spawn Chance", 15, new ConfigDescription(_chanceDesc, new AcceptableValueRange<int>(0, 100)));
 	}
 
@@ -362,10 +362,10 @@ public static class ConfigSetup
 		ConfigData._renegadeT6MeleeMinLevel = Plugin._instance.config(_renegadeT6MeleeSect, "Min Level", 1, new ConfigDescription(_levelDesc));
 		ConfigData._renegadeT6MeleeLevelUpMinCenterDistance = Plugin._instance.config(_renegadeT6MeleeSect, "LevelUp Min Center Distance", 800f, new ConfigDescription(_levelDesc));
 		ConfigData._renegadeT6MeleeOverrideLevelUpChance = Plugin._instance.config(_renegadeT6MeleeSect, "Override LevelUp Chance", -1f, new ConfigDescription(_levelDesc));
-		ConfigData._renegadeT6MeleeCDrop1 = Plugin._instance.config2(_renegadeT6MeleeSect, "Loot Drop 1", "Coins:17:20:1:false:true:false", _dropDescription);
-		ConfigData._renegadeT6MeleeCDrop2 = Plugin._instance.config2(_renegadeT6MeleeSect, "Loot Drop 2", "Amber:1:1:0.1:false:true:false", _dropDescription);
-		ConfigData._renegadeT6MeleeCDrop3 = Plugin._instance.config2(_renegadeT6MeleeSect, "Loot Drop 3", "AmberPearl:1:1:0.1:false:true:false", _dropDescription);
-		ConfigData._renegadeT6MeleeCDrop4 = Plugin._instance.config2(_renegadeT6MeleeSect, "Loot Drop 4", "Ruby:1:1:0.1:false:true:false", _dropDescription);
+		ConfigData._renegadeT6MeleeCDrop1 = Plugin._instance.config(_renegadeT6MeleeSect, "Loot Drop 1", "Coins:17:20:1:false:true:false", _dropDescription);
+		ConfigData._renegadeT6MeleeCDrop2 = Plugin._instance.config(_renegadeT6MeleeSect, "Loot Drop 2", "Amber:1:1:0.1:false:true:false", _dropDescription);
+		ConfigData._renegadeT6MeleeCDrop3 = Plugin._instance.config(_renegadeT6MeleeSect, "Loot Drop 3", "AmberPearl:1:1:0.1:false:true:false", _dropDescription);
+		ConfigData._renegadeT6MeleeCDrop4 = Plugin._instance.config(_renegadeT6MeleeSect, "Loot Drop 4", "Ruby:1:1:0.1:false:true:false", _dropDescription);
 		ConfigData._renegadeT6MeleeNeutralChance = Plugin._instance.config(_renegadeT6MeleeSect, "Neutral Spawn Chance", 15, new ConfigDescription(_chanceDesc, new AcceptableValueRange<int>(0, 100)));
 	}
 
@@ -400,10 +400,10 @@ public static class ConfigSetup
 		ConfigData._renegadeT6MagicMinLevel = Plugin._instance.config(_renegadeT6MagicSect, "Min Level", 1, new ConfigDescription(_levelDesc));
 		ConfigData._renegadeT6MagicLevelUpMinCenterDistance = Plugin._instance.config(_renegadeT6MagicSect, "LevelUp Min Center Distance", 800f, new ConfigDescription(_levelDesc));
 		ConfigData._renegadeT6MagicOverrideLevelUpChance = Plugin._instance.config(_renegadeT6MagicSect, "Override LevelUp Chance", -1f, new ConfigDescription(_levelDesc));
-		ConfigData._renegadeT6MagicCDrop1 = Plugin._instance.config2(_renegadeT6MagicSect, "Loot Drop 1", "Coins:17:20:1:false:true:false", _dropDescription);
-		ConfigData._renegadeT6MagicCDrop2 = Plugin._instance.config2(_renegadeT6MagicSect, "Loot Drop 2", "Amber:1:1:0.1:false:true:false", _dropDescription);
-		ConfigData._renegadeT6MagicCDrop3 = Plugin._instance.config2(_renegadeT6MagicSect, "Loot Drop 3", "AmberPearl:1:1:0.1:false:true:false", _dropDescription);
-		ConfigData._renegadeT6MagicCDrop4 = Plugin._instance.config2(_renegadeT6MagicSect, "Loot Drop 4", "Ruby:1:1:0.1:false:true:false", _dropDescription);
+		ConfigData._renegadeT6MagicCDrop1 = Plugin._instance.config(_renegadeT6MagicSect, "Loot Drop 1", "Coins:17:20:1:false:true:false", _dropDescription);
+		ConfigData._renegadeT6MagicCDrop2 = Plugin._instance.config(_renegadeT6MagicSect, "Loot Drop 2", "Amber:1:1:0.1:false:true:false", _dropDescription);
+		ConfigData._renegadeT6MagicCDrop3 = Plugin._instance.config(_renegadeT6MagicSect, "Loot Drop 3", "AmberPearl:1:1:0.1:false:true:false", _dropDescription);
+		ConfigData._renegadeT6MagicCDrop4 = Plugin._instance.config(_renegadeT6MagicSect, "Loot Drop 4", "Ruby:1:1:0.1:false:true:false", _dropDescription);
 		ConfigData._renegadeT6MagicNeutralChance = Plugin._instance.config(_renegadeT6MagicSect, "Neutral Spawn Chance", 15, new ConfigDescription(_chanceDesc, new AcceptableValueRange<int>(0, 100)));
 	}
 
@@ -437,10 +437,10 @@ public static class ConfigSetup
 		ConfigData._renegadeT7MeleeMinLevel = Plugin._instance.config(_renegadeT7MeleeSect, "Min Level", 1, new ConfigDescription(_levelDesc));
 		ConfigData._renegadeT7MeleeLevelUpMinCenterDistance = Plugin._instance.config(_renegadeT7MeleeSect, "LevelUp Min Center Distance", 800f, new ConfigDescription(_levelDesc));
 		ConfigData._renegadeT7MeleeOverrideLevelUpChance = Plugin._instance.config(_renegadeT7MeleeSect, "Override LevelUp Chance", -1f, new ConfigDescription(_levelDesc));
-		ConfigData._renegadeT7MeleeCDrop1 = Plugin._instance.config2(_renegadeT7MeleeSect, "Loot Drop 1", "Coins:22:25:1:false:true:false", _dropDescription);
-		ConfigData._renegadeT7MeleeCDrop2 = Plugin._instance.config2(_renegadeT7MeleeSect, "Loot Drop 2", "Amber:1:1:0.1:false:true:false", _dropDescription);
-		ConfigData._renegadeT7MeleeCDrop3 = Plugin._instance.config2(_renegadeT7MeleeSect, "Loot Drop 3", "AmberPearl:1:1:0.1:false:true:false", _dropDescription);
-		ConfigData._renegadeT7MeleeCDrop4 = Plugin._instance.config2(_renegadeT7MeleeSect, "Loot Drop 4", "Ruby:1:1:0.1:false:true:false", _dropDescription);
+		ConfigData._renegadeT7MeleeCDrop1 = Plugin._instance.config(_renegadeT7MeleeSect, "Loot Drop 1", "Coins:22:25:1:false:true:false", _dropDescription);
+		ConfigData._renegadeT7MeleeCDrop2 = Plugin._instance.config(_renegadeT7MeleeSect, "Loot Drop 2", "Amber:1:1:0.1:false:true:false", _dropDescription);
+		ConfigData._renegadeT7MeleeCDrop3 = Plugin._instance.config(_renegadeT7MeleeSect, "Loot Drop 3", "AmberPearl:1:1:0.1:false:true:false", _dropDescription);
+		ConfigData._renegadeT7MeleeCDrop4 = Plugin._instance.config(_renegadeT7MeleeSect, "Loot Drop 4", "Ruby:1:1:0.1:false:true:false", _dropDescription);
 		ConfigData._renegadeT7MeleeNeutralChance = Plugin._instance.config(_renegadeT7MeleeSect, "Neutral Spawn Chance", 15, new ConfigDescription(_chanceDesc, new AcceptableValueRange<int>(0, 100)));
 	}
 
@@ -474,10 +474,10 @@ public static class ConfigSetup
 		ConfigData._renegadeT7MagicMinLevel = Plugin._instance.config(_renegadeT7MagicSect, "Min Level", 1, new ConfigDescription(_levelDesc));
 		ConfigData._renegadeT7MagicLevelUpMinCenterDistance = Plugin._instance.config(_renegadeT7MagicSect, "LevelUp Min Center Distance", 800f, new ConfigDescription(_levelDesc));
 		ConfigData._renegadeT7MagicOverrideLevelUpChance = Plugin._instance.config(_renegadeT7MagicSect, "Override LevelUp Chance", -1f, new ConfigDescription(_levelDesc));
-		ConfigData._renegadeT7MagicCDrop1 = Plugin._instance.config2(_renegadeT7MagicSect, "Loot Drop 1", "Coins:17:20:1:false:true:false", _dropDescription);
-		ConfigData._renegadeT7MagicCDrop2 = Plugin._instance.config2(_renegadeT7MagicSect, "Loot Drop 2", "Amber:1:1:0.1:false:true:false", _dropDescription);
-		ConfigData._renegadeT7MagicCDrop3 = Plugin._instance.config2(_renegadeT7MagicSect, "Loot Drop 3", "AmberPearl:1:1:0.1:false:true:false", _dropDescription);
-		ConfigData._renegadeT7MagicCDrop4 = Plugin._instance.config2(_renegadeT7MagicSect, "Loot Drop 4", "Ruby:1:1:0.1:false:true:false", _dropDescription);
+		ConfigData._renegadeT7MagicCDrop1 = Plugin._instance.config(_renegadeT7MagicSect, "Loot Drop 1", "Coins:17:20:1:false:true:false", _dropDescription);
+		ConfigData._renegadeT7MagicCDrop2 = Plugin._instance.config(_renegadeT7MagicSect, "Loot Drop 2", "Amber:1:1:0.1:false:true:false", _dropDescription);
+		ConfigData._renegadeT7MagicCDrop3 = Plugin._instance.config(_renegadeT7MagicSect, "Loot Drop 3", "AmberPearl:1:1:0.1:false:true:false", _dropDescription);
+		ConfigData._renegadeT7MagicCDrop4 = Plugin._instance.config(_renegadeT7MagicSect, "Loot Drop 4", "Ruby:1:1:0.1:false:true:false", _dropDescription);
 		ConfigData._renegadeT7MagicNeutralChance = Plugin._instance.config(_renegadeT7MagicSect, "Neutral Spawn Chance", 15, new ConfigDescription(_chanceDesc, new AcceptableValueRange<int>(0, 100)));
 	}
 
@@ -514,14 +514,14 @@ public static class ConfigSetup
 		ConfigData._overlordT1MinLevel = Plugin._instance.config(_overlordT1Sect, "Min Level", 1, new ConfigDescription(_levelDesc));
 		ConfigData._overlordT1LevelUpMinCenterDistance = Plugin._instance.config(_overlordT1Sect, "LevelUp Min Center Distance", 800f, new ConfigDescription(_levelDesc));
 		ConfigData._overlordT1OverrideLevelUpChance = Plugin._instance.config(_overlordT1Sect, "Override LevelUp Chance", -1f, new ConfigDescription(_levelDesc));
-		ConfigData._overlordT1CDrop1 = Plugin._instance.config2(_overlordT1Sect, "Loot Drop 1", "Coins:10:15:1:false:true:false", _dropDescription);
-		ConfigData._overlordT1CDrop2 = Plugin._instance.config2(_overlordT1Sect, "Loot Drop 2", "Amber:2:2:0.1:false:true:false", _dropDescription);
-		ConfigData._overlordT1CDrop3 = Plugin._instance.config2(_overlordT1Sect, "Loot Drop 3", "AmberPearl:2:2:0.1:false:true:false", _dropDescription);
-		ConfigData._overlordT1CDrop4 = Plugin._instance.config2(_overlordT1Sect, "Loot Drop 4", "Ruby:2:2:0.1:false:true:false", _dropDescription);
-		ConfigData._overlordT1CDrop5 = Plugin._instance.config2(_overlordT1Sect, "Loot Drop 5", "SilverNecklace:2:2:0.1:false:true:false", _dropDescription);
+		ConfigData._overlordT1CDrop1 = Plugin._instance.config(_overlordT1Sect, "Loot Drop 1", "Coins:10:15:1:false:true:false", _dropDescription);
+		ConfigData._overlordT1CDrop2 = Plugin._instance.config(_overlordT1Sect, "Loot Drop 2", "Amber:2:2:0.1:false:true:false", _dropDescription);
+		ConfigData._overlordT1CDrop3 = Plugin._instance.config(_overlordT1Sect, "Loot Drop 3", "AmberPearl:2:2:0.1:false:true:false", _dropDescription);
+		ConfigData._overlordT1CDrop4 = Plugin._instance.config(_overlordT1Sect, "Loot Drop 4", "Ruby:2:2:0.1:false:true:false", _dropDescription);
+		ConfigData._overlordT1CDrop5 = Plugin._instance.config(_overlordT1Sect, "Loot Drop 5", "SilverNecklace:2:2:0.1:false:true:false", _dropDescription);
 		// The last flag is true only on this sixth entry, so by default it is the one drop with
 		// dontScale set. Its chance of 1 means it always drops.
-		ConfigData._overlordT1CDrop6 = Plugin._instance.config2(_overlordT1Sect, "Loot Drop 6", "HardAntler:3:3:1:false:true:true", _dropDescription);
+		ConfigData._overlordT1CDrop6 = Plugin._instance.config(_overlordT1Sect, "Loot Drop 6", "HardAntler:3:3:1:false:true:true", _dropDescription);
 	}
 
 	/// <summary>
@@ -555,12 +555,12 @@ public static class ConfigSetup
 		ConfigData._overlordT2MinLevel = Plugin._instance.config(_overlordT2Sect, "Min Level", 1, new ConfigDescription(_levelDesc));
 		ConfigData._overlordT2LevelUpMinCenterDistance = Plugin._instance.config(_overlordT2Sect, "LevelUp Min Center Distance", 800f, new ConfigDescription(_levelDesc));
 		ConfigData._overlordT2OverrideLevelUpChance = Plugin._instance.config(_overlordT2Sect, "Override LevelUp Chance", -1f, new ConfigDescription(_levelDesc));
-		ConfigData._overlordT2CDrop1 = Plugin._instance.config2(_overlordT2Sect, "Loot Drop 1", "Coins:15:20:1:false:true:false", _dropDescription);
-		ConfigData._overlordT2CDrop2 = Plugin._instance.config2(_overlordT2Sect, "Loot Drop 2", "Amber:4:4:0.1:false:true:false", _dropDescription);
-		ConfigData._overlordT2CDrop3 = Plugin._instance.config2(_overlordT2Sect, "Loot Drop 3", "AmberPearl:4:4:0.1:false:true:false", _dropDescription);
-		ConfigData._overlordT2CDrop4 = Plugin._instance.config2(_overlordT2Sect, "Loot Drop 4", "Ruby:4:4:0.1:false:true:false", _dropDescription);
-		ConfigData._overlordT2CDrop5 = Plugin._instance.config2(_overlordT2Sect, "Loot Drop 5", "SilverNecklace:4:4:0.1:false:true:false", _dropDescription);
-		ConfigData._overlordT2CDrop6 = Plugin._instance.config2(_overlordT2Sect, "Loot Drop 6", "SurtlingCore:5:5:1:false:true:true", _dropDescription);
+		ConfigData._overlordT2CDrop1 = Plugin._instance.config(_overlordT2Sect, "Loot Drop 1", "Coins:15:20:1:false:true:false", _dropDescription);
+		ConfigData._overlordT2CDrop2 = Plugin._instance.config(_overlordT2Sect, "Loot Drop 2", "Amber:4:4:0.1:false:true:false", _dropDescription);
+		ConfigData._overlordT2CDrop3 = Plugin._instance.config(_overlordT2Sect, "Loot Drop 3", "AmberPearl:4:4:0.1:false:true:false", _dropDescription);
+		ConfigData._overlordT2CDrop4 = Plugin._instance.config(_overlordT2Sect, "Loot Drop 4", "Ruby:4:4:0.1:false:true:false", _dropDescription);
+		ConfigData._overlordT2CDrop5 = Plugin._instance.config(_overlordT2Sect, "Loot Drop 5", "SilverNecklace:4:4:0.1:false:true:false", _dropDescription);
+		ConfigData._overlordT2CDrop6 = Plugin._instance.config(_overlordT2Sect, "Loot Drop 6", "SurtlingCore:5:5:1:false:true:true", _dropDescription);
 	}
 
 	/// <summary>
@@ -593,12 +593,12 @@ public static class ConfigSetup
 		ConfigData._overlordT3MinLevel = Plugin._instance.config(_overlordT3Sect, "Min Level", 1, new ConfigDescription(_levelDesc));
 		ConfigData._overlordT3LevelUpMinCenterDistance = Plugin._instance.config(_overlordT3Sect, "LevelUp Min Center Distance", 800f, new ConfigDescription(_levelDesc));
 		ConfigData._overlordT3OverrideLevelUpChance = Plugin._instance.config(_overlordT3Sect, "Override LevelUp Chance", -1f, new ConfigDescription(_levelDesc));
-		ConfigData._overlordT3CDrop1 = Plugin._instance.config2(_overlordT3Sect, "Loot Drop 1", "Coins:20:25:1:false:true:false", _dropDescription);
-		ConfigData._overlordT3CDrop2 = Plugin._instance.config2(_overlordT3Sect, "Loot Drop 2", "Amber:6:6:0.1:false:true:false", _dropDescription);
-		ConfigData._overlordT3CDrop3 = Plugin._instance.config2(_overlordT3Sect, "Loot Drop 3", "AmberPearl:6:6:0.1:false:true:false", _dropDescription);
-		ConfigData._overlordT3CDrop4 = Plugin._instance.config2(_overlordT3Sect, "Loot Drop 4", "Ruby:6:6:0.1:false:true:false", _dropDescription);
-		ConfigData._overlordT3CDrop5 = Plugin._instance.config2(_overlordT3Sect, "Loot Drop 5", "SilverNecklace:6:6:0.1:false:true:false", _dropDescription);
-		ConfigData._overlordT3CDrop6 = Plugin._instance.config2(_overlordT3Sect, "Loot Drop 6", "SurtlingCore:5:5:1:false:true:true", _dropDescription);
+		ConfigData._overlordT3CDrop1 = Plugin._instance.config(_overlordT3Sect, "Loot Drop 1", "Coins:20:25:1:false:true:false", _dropDescription);
+		ConfigData._overlordT3CDrop2 = Plugin._instance.config(_overlordT3Sect, "Loot Drop 2", "Amber:6:6:0.1:false:true:false", _dropDescription);
+		ConfigData._overlordT3CDrop3 = Plugin._instance.config(_overlordT3Sect, "Loot Drop 3", "AmberPearl:6:6:0.1:false:true:false", _dropDescription);
+		ConfigData._overlordT3CDrop4 = Plugin._instance.config(_overlordT3Sect, "Loot Drop 4", "Ruby:6:6:0.1:false:true:false", _dropDescription);
+		ConfigData._overlordT3CDrop5 = Plugin._instance.config(_overlordT3Sect, "Loot Drop 5", "SilverNecklace:6:6:0.1:false:true:false", _dropDescription);
+		ConfigData._overlordT3CDrop6 = Plugin._instance.config(_overlordT3Sect, "Loot Drop 6", "SurtlingCore:5:5:1:false:true:true", _dropDescription);
 	}
 
 	/// <summary>
@@ -631,12 +631,12 @@ public static class ConfigSetup
 		ConfigData._overlordT4MinLevel = Plugin._instance.config(_overlordT4Sect, "Min Level", 1, new ConfigDescription(_levelDesc));
 		ConfigData._overlordT4LevelUpMinCenterDistance = Plugin._instance.config(_overlordT4Sect, "LevelUp Min Center Distance", 800f, new ConfigDescription(_levelDesc));
 		ConfigData._overlordT4OverrideLevelUpChance = Plugin._instance.config(_overlordT4Sect, "Override LevelUp Chance", -1f, new ConfigDescription(_levelDesc));
-		ConfigData._overlordT4CDrop1 = Plugin._instance.config2(_overlordT4Sect, "Loot Drop 1", "Coins:25:30:1:false:true:false", _dropDescription);
-		ConfigData._overlordT4CDrop2 = Plugin._instance.config2(_overlordT4Sect, "Loot Drop 2", "Amber:8:8:0.1:false:true:false", _dropDescription);
-		ConfigData._overlordT4CDrop3 = Plugin._instance.config2(_overlordT4Sect, "Loot Drop 3", "AmberPearl:8:8:0.1:false:true:false", _dropDescription);
-		ConfigData._overlordT4CDrop4 = Plugin._instance.config2(_overlordT4Sect, "Loot Drop 4", "Ruby:8:8:0.1:false:true:false", _dropDescription);
-		ConfigData._overlordT4CDrop5 = Plugin._instance.config2(_overlordT4Sect, "Loot Drop 5", "SilverNecklace:8:8:0.1:false:true:false", _dropDescription);
-		ConfigData._overlordT4CDrop6 = Plugin._instance.config2(_overlordT4Sect, "Loot Drop 6", "SurtlingCore:5:5:1:false:true:true", _dropDescription);
+		ConfigData._overlordT4CDrop1 = Plugin._instance.config(_overlordT4Sect, "Loot Drop 1", "Coins:25:30:1:false:true:false", _dropDescription);
+		ConfigData._overlordT4CDrop2 = Plugin._instance.config(_overlordT4Sect, "Loot Drop 2", "Amber:8:8:0.1:false:true:false", _dropDescription);
+		ConfigData._overlordT4CDrop3 = Plugin._instance.config(_overlordT4Sect, "Loot Drop 3", "AmberPearl:8:8:0.1:false:true:false", _dropDescription);
+		ConfigData._overlordT4CDrop4 = Plugin._instance.config(_overlordT4Sect, "Loot Drop 4", "Ruby:8:8:0.1:false:true:false", _dropDescription);
+		ConfigData._overlordT4CDrop5 = Plugin._instance.config(_overlordT4Sect, "Loot Drop 5", "SilverNecklace:8:8:0.1:false:true:false", _dropDescription);
+		ConfigData._overlordT4CDrop6 = Plugin._instance.config(_overlordT4Sect, "Loot Drop 6", "SurtlingCore:5:5:1:false:true:true", _dropDescription);
 	}
 
 	/// <summary>
@@ -669,12 +669,12 @@ public static class ConfigSetup
 		ConfigData._overlordT5MinLevel = Plugin._instance.config(_overlordT5Sect, "Min Level", 1, new ConfigDescription(_levelDesc));
 		ConfigData._overlordT5LevelUpMinCenterDistance = Plugin._instance.config(_overlordT5Sect, "LevelUp Min Center Distance", 800f, new ConfigDescription(_levelDesc));
 		ConfigData._overlordT5OverrideLevelUpChance = Plugin._instance.config(_overlordT5Sect, "Override LevelUp Chance", -1f, new ConfigDescription(_levelDesc));
-		ConfigData._overlordT5CDrop1 = Plugin._instance.config2(_overlordT5Sect, "Loot Drop 1", "Coins:35:40:1:false:true:false", _dropDescription);
-		ConfigData._overlordT5CDrop2 = Plugin._instance.config2(_overlordT5Sect, "Loot Drop 2", "Amber:10:10:0.1:false:true:false", _dropDescription);
-		ConfigData._overlordT5CDrop3 = Plugin._instance.config2(_overlordT5Sect, "Loot Drop 3", "AmberPearl:10:10:0.1:false:true:false", _dropDescription);
-		ConfigData._overlordT5CDrop4 = Plugin._instance.config2(_overlordT5Sect, "Loot Drop 4", "Ruby:10:10:0.1:false:true:false", _dropDescription);
-		ConfigData._overlordT5CDrop5 = Plugin._instance.config2(_overlordT5Sect, "Loot Drop 5", "SilverNecklace:10:10:0.1:false:true:false", _dropDescription);
-		ConfigData._overlordT5CDrop6 = Plugin._instance.config2(_overlordT5Sect, "Loot Drop 6", "SurtlingCore:5:5:1:false:true:true", _dropDescription);
+		ConfigData._overlordT5CDrop1 = Plugin._instance.config(_overlordT5Sect, "Loot Drop 1", "Coins:35:40:1:false:true:false", _dropDescription);
+		ConfigData._overlordT5CDrop2 = Plugin._instance.config(_overlordT5Sect, "Loot Drop 2", "Amber:10:10:0.1:false:true:false", _dropDescription);
+		ConfigData._overlordT5CDrop3 = Plugin._instance.config(_overlordT5Sect, "Loot Drop 3", "AmberPearl:10:10:0.1:false:true:false", _dropDescription);
+		ConfigData._overlordT5CDrop4 = Plugin._instance.config(_overlordT5Sect, "Loot Drop 4", "Ruby:10:10:0.1:false:true:false", _dropDescription);
+		ConfigData._overlordT5CDrop5 = Plugin._instance.config(_overlordT5Sect, "Loot Drop 5", "SilverNecklace:10:10:0.1:false:true:false", _dropDescription);
+		ConfigData._overlordT5CDrop6 = Plugin._instance.config(_overlordT5Sect, "Loot Drop 6", "SurtlingCore:5:5:1:false:true:true", _dropDescription);
 	}
 
 	/// <summary>
@@ -708,12 +708,12 @@ public static class ConfigSetup
 		ConfigData._overlordT6MinLevel = Plugin._instance.config(_overlordT6Sect, "Min Level", 1, new ConfigDescription(_levelDesc));
 		ConfigData._overlordT6LevelUpMinCenterDistance = Plugin._instance.config(_overlordT6Sect, "LevelUp Min Center Distance", 800f, new ConfigDescription(_levelDesc));
 		ConfigData._overlordT6OverrideLevelUpChance = Plugin._instance.config(_overlordT6Sect, "Override LevelUp Chance", -1f, new ConfigDescription(_levelDesc));
-		ConfigData._overlordT6CDrop1 = Plugin._instance.config2(_overlordT6Sect, "Loot Drop 1", "Coins:45:50:1:false:true:false", _dropDescription);
-		ConfigData._overlordT6CDrop2 = Plugin._instance.config2(_overlordT6Sect, "Loot Drop 2", "Amber:12:12:0.1:false:true:false", _dropDescription);
-		ConfigData._overlordT6CDrop3 = Plugin._instance.config2(_overlordT6Sect, "Loot Drop 3", "AmberPearl:12:12:0.1:false:true:false", _dropDescription);
-		ConfigData._overlordT6CDrop4 = Plugin._instance.config2(_overlordT6Sect, "Loot Drop 4", "Ruby:12:12:0.1:false:true:false", _dropDescription);
-		ConfigData._overlordT6CDrop5 = Plugin._instance.config2(_overlordT6Sect, "Loot Drop 5", "SilverNecklace:12:12:0.1:false:true:false", _dropDescription);
-		ConfigData._overlordT6CDrop6 = Plugin._instance.config2(_overlordT6Sect, "Loot Drop 6", "BlackCore:15:15:1:false:true:true", _dropDescription);
+		ConfigData._overlordT6CDrop1 = Plugin._instance.config(_overlordT6Sect, "Loot Drop 1", "Coins:45:50:1:false:true:false", _dropDescription);
+		ConfigData._overlordT6CDrop2 = Plugin._instance.config(_overlordT6Sect, "Loot Drop 2", "Amber:12:12:0.1:false:true:false", _dropDescription);
+		ConfigData._overlordT6CDrop3 = Plugin._instance.config(_overlordT6Sect, "Loot Drop 3", "AmberPearl:12:12:0.1:false:true:false", _dropDescription);
+		ConfigData._overlordT6CDrop4 = Plugin._instance.config(_overlordT6Sect, "Loot Drop 4", "Ruby:12:12:0.1:false:true:false", _dropDescription);
+		ConfigData._overlordT6CDrop5 = Plugin._instance.config(_overlordT6Sect, "Loot Drop 5", "SilverNecklace:12:12:0.1:false:true:false", _dropDescription);
+		ConfigData._overlordT6CDrop6 = Plugin._instance.config(_overlordT6Sect, "Loot Drop 6", "BlackCore:15:15:1:false:true:true", _dropDescription);
 	}
 
 	/// <summary>
@@ -748,12 +748,12 @@ public static class ConfigSetup
 		ConfigData._overlordT6SMinLevel = Plugin._instance.config(_overlordT6SSect, "Min Level", 1, new ConfigDescription(_levelDesc));
 		ConfigData._overlordT6SLevelUpMinCenterDistance = Plugin._instance.config(_overlordT6SSect, "LevelUp Min Center Distance", 800f, new ConfigDescription(_levelDesc));
 		ConfigData._overlordT6SOverrideLevelUpChance = Plugin._instance.config(_overlordT6SSect, "Override LevelUp Chance", -1f, new ConfigDescription(_levelDesc));
-		ConfigData._overlordT6SCDrop1 = Plugin._instance.config2(_overlordT6SSect, "Loot Drop 1", "Coins:45:50:1:false:true:false", _dropDescription);
-		ConfigData._overlordT6SCDrop2 = Plugin._instance.config2(_overlordT6SSect, "Loot Drop 2", "Amber:12:12:0.1:false:true:false", _dropDescription);
-		ConfigData._overlordT6SCDrop3 = Plugin._instance.config2(_overlordT6SSect, "Loot Drop 3", "AmberPearl:12:12:0.1:false:true:false", _dropDescription);
-		ConfigData._overlordT6SCDrop4 = Plugin._instance.config2(_overlordT6SSect, "Loot Drop 4", "Ruby:12:12:0.1:false:true:false", _dropDescription);
-		ConfigData._overlordT6SCDrop5 = Plugin._instance.config2(_overlordT6SSect, "Loot Drop 5", "SilverNecklace:12:12:0.1:false:true:false", _dropDescription);
-		ConfigData._overlordT6SCDrop6 = Plugin._instance.config2(_overlordT6SSect, "Loot Drop 6", "BlackCore:15:15:1:false:true:true", _dropDescription);
+		ConfigData._overlordT6SCDrop1 = Plugin._instance.config(_overlordT6SSect, "Loot Drop 1", "Coins:45:50:1:false:true:false", _dropDescription);
+		ConfigData._overlordT6SCDrop2 = Plugin._instance.config(_overlordT6SSect, "Loot Drop 2", "Amber:12:12:0.1:false:true:false", _dropDescription);
+		ConfigData._overlordT6SCDrop3 = Plugin._instance.config(_overlordT6SSect, "Loot Drop 3", "AmberPearl:12:12:0.1:false:true:false", _dropDescription);
+		ConfigData._overlordT6SCDrop4 = Plugin._instance.config(_overlordT6SSect, "Loot Drop 4", "Ruby:12:12:0.1:false:true:false", _dropDescription);
+		ConfigData._overlordT6SCDrop5 = Plugin._instance.config(_overlordT6SSect, "Loot Drop 5", "SilverNecklace:12:12:0.1:false:true:false", _dropDescription);
+		ConfigData._overlordT6SCDrop6 = Plugin._instance.config(_overlordT6SSect, "Loot Drop 6", "BlackCore:15:15:1:false:true:true", _dropDescription);
 	}
 
 	/// <summary>
