@@ -107,7 +107,7 @@ namespace RenegadeVikings
 			Config.Bind(group, name, defValue, description);
 
 		public ConfigEntry<T> config<T>(string group, string name, T defValue, string description) =>
-			Config.Bind(group, name, defValue, new ConfigDescription(description));
+			config(group, name, defValue, new ConfigDescription(description));
 
 		/// <summary>Makes the inactive container that keeps cloned prefabs out of the scene, once.</summary>
 		public static void PrefabContainerInit()
